@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using wr_GFMISM01.WS_WRS1;
+using wr_Library1;
 
 namespace wr_GFMISM01
 {
@@ -182,6 +183,24 @@ namespace wr_GFMISM01
             try
             {
                 result = int.Parse(str);
+            }
+            catch (Exception ex)
+            {
+            }
+            return result;
+        }
+
+        public object[] SQLExecuteRun2(string xStmt)
+        {
+            wr_WS1 wr_WS = new wr_WS1();
+            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+            arrayList.Add(xStmt);
+            string str = wr_WS.Port10(cNamespace + "." + cClass, "", "SQLExecuteRun2", arrayList);
+            object[] result = new object[] { 0, "" };
+            try
+            {
+                string[] aResult = str.Split(',');
+                result = new object[] { int.Parse(aResult[0]), aResult[1].Trim() };
             }
             catch (Exception ex)
             {

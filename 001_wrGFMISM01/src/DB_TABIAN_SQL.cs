@@ -5,7 +5,7 @@ namespace wr_GFMISM01
     /// <summary>
     /// Database service client bound to the WS_WRS1 service under the name DB_TABIAN_SQL.
     /// </summary>
-    public class DB_TABIAN_SQL : DB_SQL
+    public class DB_TABIAN_SQL : DB_ORACLE
     {
         public DB_TABIAN_SQL() : base()
         {

@@ -56,7 +56,7 @@ namespace wr_GFMISM01
 
         /// <summary>
         /// Converts between the display form "dd/mm/yyyy" and the stored form "yyyy-mm-dd",
-        /// shifting the year by 0x21b (543) each way. Example: "25/12/2566" becomes "2023-12-25",
+        /// shifting the year by 0x21f (543) each way. Example: "25/12/2566" becomes "2023-12-25",
         /// and "2023-12-25" becomes "25/12/2566". Any input whose trimmed length is not 10 yields
         /// "".
         /// </summary>
@@ -70,13 +70,13 @@ namespace wr_GFMISM01
                 // year part makes int.Parse throw.
                 if (cDP.Length > 1)
                 {
-                    chkDate = ((int.Parse(cDP[2]) - 0x21b)) + "-" + cDP[1] + "-" + cDP[0];
+                    chkDate = ((int.Parse(cDP[2]) - 0x21f)) + "-" + cDP[1] + "-" + cDP[0];
                     return chkDate;
                 }
                 // Input without a slash is assumed to be dash-separated. If there is no dash,
                 // cDPI[2] throws.
                 string[] cDPI = cDate.Split(new char[] { '-' });
-                chkDate = cDPI[2] + "/" + cDPI[1] + "/" + ((int.Parse(cDPI[0]) + 0x21b));
+                chkDate = cDPI[2] + "/" + cDPI[1] + "/" + ((int.Parse(cDPI[0]) + 0x21f));
             }
             return chkDate;
         }

@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using wr_Lib1;
 using wr_Lib1.ThaiFunction;
+using wr_Library1;
 
 namespace wr_GFMISM01
 {
@@ -73,8 +74,7 @@ namespace wr_GFMISM01
                     SQL.AddField("Remark"," ");
                     SQL.AddField("Chk"," ");
                     SQL.createInsert("mis.Payable2");
-                    string s=db.SQLExecuteRun2(SQL.Serialization());
-                    string[]p=s.Split(',');
+                    object[]p=db.SQLExecuteRun2(SQL.Serialization());
                     if(int.Parse(p[0].ToString())>0)
                     {
                         txt_Refer_No.Text=p[1].ToString().Trim();

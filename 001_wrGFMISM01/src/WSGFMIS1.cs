@@ -1,5 +1,6 @@
 using System.Collections;
 using wr_Library1;
+using wr_GFMISM01.WS_WRS1;
 namespace wr_GFMISM01
 {
 	public class WSGFMIS1

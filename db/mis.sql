@@ -1,0 +1,27 @@
+drop schema if exists mis cascade;
+create schema mis;
+
+-- advances returns, deposits, paying accounts
+create table mis.VCAdvance1_Head (
+  Refer_No bpchar, Refer_Date bpchar, Advance_No bpchar, Advance_Type bpchar,
+  Advance_Name bpchar, Advance_Pos bpchar, Advance_Date bpchar, Advance_DueDate bpchar,
+  Advance_Amount numeric, Advance_Garantee bpchar, Advance_Cause bpchar, Advance_ActRange bpchar,
+  Advance_DepName bpchar, Pay_Id bpchar, Cheque_No bpchar, Account_No bpchar,
+  Paid_Amount numeric, Ret1_Amount numeric, Ret2_Amount numeric, Ret3_Amount numeric, Chk bpchar
+);
+create table mis.VCAdvance1_Return (
+  Refer_No bpchar, Advance_No bpchar, Return_Date bpchar, Bill_No bpchar, Return_Amount numeric, Chk bpchar
+);
+create table mis.Payable2 (
+  Refer_No bpchar, Refer_Date bpchar, AP_Id bpchar, Supp_Id bpchar, Supp_Name bpchar, Supp_Address bpchar,
+  Item bpchar, Amount numeric, Due_Date bpchar, User_Add bpchar, Ret_Date bpchar, VC_No bpchar,
+  Ret_Amount numeric, User_Ret bpchar, Remark bpchar, Chk bpchar
+);
+create table mis.Payment1 (
+  Pay_Id bpchar, Pay_Name bpchar, Acc_Name bpchar, BAccount_No bpchar, Bank_Id bpchar, Account_No bpchar,
+  GFMIS_Code bpchar, Remark bpchar, Cheque_Pay bpchar, Pay_Type bpchar
+);
+create table mis.RunNo (BudGet_Year bpchar, PY2_No integer, Tax_No integer, Add_No integer);
+insert into mis.RunNo values ((extract(year from current_date)::integer + 543)::text, 0, 0, 0);
+create table mis.DocRunno1 (Doc_Id bpchar, Doc_Sname bpchar, Runno1 integer, Budget_Year bpchar);
+insert into mis.DocRunno1 values ('10', 'บส.', 0, (extract(year from current_date)::integer + 543)::text);
