@@ -46,7 +46,7 @@ if ! answers; then
 fi
 
 if [ "$1" = test ]; then
-  xvfb-run -a dotnet test tests
+  xvfb-run -a dotnet test tests "${@:2}"
   exit
 fi
 mkdir -p run

@@ -119,6 +119,24 @@ namespace Tests
             return oForm;
         }
 
+        /// <summary>The text the Office stand-in wrote for cFile.</summary>
+        public static string Report(string cFile)
+        {
+            return System.IO.File.ReadAllText(cFile + ".txt");
+        }
+
+        /// <summary>
+        /// Puts the report templates where the screens read them: "C:\GrowAccount\Reports\x" is a
+        /// file name in the working directory.
+        /// </summary>
+        public static void Templates()
+        {
+            foreach (string cFile in System.IO.Directory.GetFiles("../../../../002_JaltaLin/Reports"))
+            {
+                System.IO.File.Copy(cFile, @"C:\GrowAccount\Reports\" + System.IO.Path.GetFileName(cFile), true);
+            }
+        }
+
         public static object Field(object oForm, string cName)
         {
             return oForm.GetType().GetField(cName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(oForm);
