@@ -21,7 +21,37 @@ create table mis.Payment1 (
   Pay_Id bpchar, Pay_Name bpchar, Acc_Name bpchar, BAccount_No bpchar, Bank_Id bpchar, Account_No bpchar,
   GFMIS_Code bpchar, Remark bpchar, Cheque_Pay bpchar, Pay_Type bpchar
 );
-create table mis.RunNo (BudGet_Year bpchar, PY2_No integer, Tax_No integer, Add_No integer);
-insert into mis.RunNo values ((extract(year from current_date)::integer + 543)::text, 0, 0, 0);
+create table mis.RunNo (
+  BudGet_Year bpchar, PY2_No integer, Tax_No integer, Add_No integer, ChecqueVC_No integer, PaidVC_No integer
+);
+insert into mis.RunNo values ((extract(year from current_date)::integer + 543)::text, 0, 0, 0, 0, 0);
 create table mis.DocRunno1 (Doc_Id bpchar, Doc_Sname bpchar, Runno1 integer, Budget_Year bpchar);
 insert into mis.DocRunno1 values ('10', 'บส.', 0, (extract(year from current_date)::integer + 543)::text);
+
+-- withdrawal requests and paid vouchers
+create table mis.VCPay2_Head (
+  Refer_No bpchar, Refer_Date bpchar, VC_No bpchar, VC_Date bpchar, VC_Name1 bpchar, VC_Pos1 bpchar,
+  Total_Amount numeric, BudgetType_Id bpchar, BudgetType_Name bpchar, Dep_Id bpchar, Dep_Name bpchar,
+  Remark bpchar, PGI_ID bpchar, PGI_Name bpchar, User_Id bpchar, FUser_Id bpchar, Chk bpchar
+);
+create table mis.VCPay2_Item (
+  Refer_No bpchar, Refer_Count integer, VC_Item bpchar, Account_No bpchar, Supp_Id bpchar, Supp_Name bpchar,
+  VC_Amount2 numeric, VAT_Amount numeric, Tax_Amount numeric, Disc_Amount numeric, Late_Amount numeric,
+  Net_Amount numeric, Advance_No bpchar, Advance_Amount numeric, CutPaid_No bpchar, Act_Id bpchar,
+  Dep_Id bpchar, Chk bpchar
+);
+create table mis.VCPaid_Head (
+  PaidVC_No bpchar, Paid_Date bpchar, Total_Amount numeric, Remark bpchar, User_Id bpchar, Chk bpchar
+);
+create table mis.VCPaid_Item (
+  PaidVC_No bpchar, PaidVC_Count integer, ReferB_No bpchar, ReferB_Count integer, CutPaid_No bpchar,
+  Act_Id bpchar, Account_No bpchar, Net_Amount numeric, VC_No bpchar, Item bpchar, Chk bpchar
+);
+create table mis.VCPaid_Payment (
+  PaidVC_No bpchar, PaidVC_Count integer, Pay_Id bpchar, Cheque_No bpchar, Cheque_BNo bpchar, Cheque_Date bpchar,
+  Paid_Amount numeric, Paid_to_Name bpchar, VC_No bpchar, Remark bpchar, BAccount_No bpchar, Account_No bpchar,
+  Chk bpchar
+);
+create table mis.Activity (
+  Budget_Year bpchar, Act_Id bpchar, Act_Name bpchar, Budget_Amt numeric, ChangeDue_Amt numeric, Chk bpchar
+);
