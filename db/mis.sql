@@ -55,3 +55,16 @@ create table mis.VCPaid_Payment (
 create table mis.Activity (
   Budget_Year bpchar, Act_Id bpchar, Act_Name bpchar, Budget_Amt numeric, ChangeDue_Amt numeric, Chk bpchar
 );
+
+-- voucher desk and paid vouchers
+create table mis.VCPay2_Req (
+  Req_No bpchar, Req_Date bpchar, ReferB_No bpchar, Item bpchar, Amount numeric, VC_Name1 bpchar, VC_Name2 bpchar,
+  Dep_Name bpchar, Post_Date bpchar, Post_Time bpchar, Actor_Name1 bpchar, Reject_Date bpchar, Reject_Time bpchar,
+  Reject_Remark bpchar, Actor_Name2 bpchar, Chk bpchar
+);
+create table mis.VCPaid_GFRefer (PaidVC_No bpchar, Chk bpchar);
+create table mis.ActivityPaid (CutPaid_No bpchar, Act_Id bpchar, Actual_Amt numeric, Chk bpchar);
+create view mis.v_VCPaid_Item as
+  select i.PaidVC_No, i.PaidVC_Count, h.Paid_Date, i.ReferB_No, i.ReferB_Count, i.VC_No, i.Item, i.Net_Amount,
+    i.CutPaid_No, i.Act_Id, i.Account_No, h.Chk
+  from mis.VCPaid_Head h join mis.VCPaid_Item i on i.PaidVC_No = h.PaidVC_No;

@@ -7,6 +7,8 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using Excel = Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;
+using wr_GFMISM01;
+using wr_Library1;
 
 namespace JaltaLin
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data.SqlClient;
+using wr_GFMISM01;
 
 namespace JaltaLin
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using wr_Library1;
-using BrileNo;
+using wr_GFMISM01;
 using Naga_OfficeLib1;
 namespace JaltaLin
 {

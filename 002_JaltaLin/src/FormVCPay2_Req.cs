@@ -1,4 +1,7 @@
 using System;
+using wr_GFMISM01;
+using wr_Library1;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace JaltaLin
 {
@@ -428,10 +431,10 @@ namespace JaltaLin
                      {
                          // The server time is read from the string form of getdate(). The first
                          // ten characters are taken as the date and five characters from position
-                         // 10 as the time, so this depends on how that value prints. If the query
+                         // 11, after the separator, as the time. If the query
                          // returns no row, the local Thai date and "00:00" are kept.
                          cDate = new wr_Lib1.ThaiFunction.ThaiDate().ConvertSqlToThai(ds.Tables[0].Rows[0][0].ToString().Trim().Substring(0,10));
-                         cTime = ds.Tables[0].Rows[0][0].ToString().Trim().Substring(10,5);
+                         cTime = ds.Tables[0].Rows[0][0].ToString().Trim().Substring(11,5);
                      }
                  }
                wr_GenSQLStatement gen = new  wr_GenSQLStatement();
@@ -608,10 +611,10 @@ namespace JaltaLin
                                  {
                                      // This reads the server time the same way as when marking
                                      // vouchers received: the first ten characters give the date
-                                     // and five from position 10 give the time, with the local
+                                     // and five from position 11 give the time, with the local
                                      // date and "00:00" kept if no row comes back.
                                      cDate = new wr_Lib1.ThaiFunction.ThaiDate().ConvertSqlToThai(ds.Tables[0].Rows[0][0].ToString().Trim().Substring(0,10));
-                                     cTime = ds.Tables[0].Rows[0][0].ToString().Trim().Substring(10,5);
+                                     cTime = ds.Tables[0].Rows[0][0].ToString().Trim().Substring(11,5);
                                  }
                              }
                              wr_GenSQLStatement gen = new  wr_GenSQLStatement();

@@ -38,6 +38,18 @@ namespace JaltaLin
 			string uid=LogonDatas.cUserId,uname=LogonDatas.cUserName,uright=LogonDatas.cUserRight,udep=LogonDatas.cUserDepartment;
 			switch(cForm)
 			{
+				case "FormVCPay1_List":
+					FormVCPay1_List fVCPay1=new FormVCPay1_List();
+					fVCPay1.setUserData(uid,uname,uright,udep,"");
+					return fVCPay1;
+				case "FormVCPay2_Req":
+					FormVCPay2_Req fVCReq=new FormVCPay2_Req();
+					fVCReq.setUserData(uid,uname,uright,udep,"");
+					return fVCReq;
+				case "FormVCPaid1_List":
+					FormVCPaid1_List fVCPaid1=new FormVCPaid1_List();
+					fVCPaid1.setUserData(uid,uname,uright,udep,"");
+					return fVCPaid1;
 			}
 			return null;
 		}
