@@ -63,7 +63,7 @@ create table mis.VCPay2_Req (
   Reject_Remark bpchar, Actor_Name2 bpchar, Chk bpchar
 );
 create table mis.VCPaid_GFRefer (PaidVC_No bpchar, Chk bpchar);
-create table mis.ActivityPaid (CutPaid_No bpchar, Act_Id bpchar, Actual_Amt numeric, Chk bpchar);
+create table mis.ActivityPaid (CutPaid_No bpchar, Actual_Amt numeric, Chk bpchar);
 create view mis.v_VCPaid_Item as
   select i.PaidVC_No, i.PaidVC_Count, h.Paid_Date, i.ReferB_No, i.ReferB_Count, i.VC_No, i.Item, i.Net_Amount,
     i.CutPaid_No, i.Act_Id, i.Account_No, h.Chk

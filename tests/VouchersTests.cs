@@ -154,7 +154,7 @@ namespace Tests
             string yy = cYear.Substring(2, 2);
             Db.Exec("insert into mis.VCPay2_Head (Refer_No,VC_No,VC_Name1,Total_Amount,Chk) values ('R1','ฎ.5/2568','นายหนึ่ง',1000,'1')");
             Db.Exec("insert into mis.VCPay2_Item (Refer_No,Refer_Count,VC_Item,Net_Amount,CutPaid_No,Act_Id,Account_No,Chk) values ('R1',1,'ค่าเดินทาง',600,@p0,'ACT1','5104010104','1'),('R1',2,'ค่าวัสดุ',400,'50C0002','ACT2','5104010107','1')", yy + "C0001");
-            Db.Exec("insert into mis.ActivityPaid values (@p0,'ACT1',100,' '),('50C0002','ACT2',100,' ')", yy + "C0001");
+            Db.Exec("insert into mis.ActivityPaid values ('50C0002',100,' '),(@p0,100,' ')", yy + "C0001");
             Db.Exec("insert into mis.Activity (Budget_Year,Act_Id,ChangeDue_Amt,Chk) values (@p0,'ACT1',100,' '),(@p0,'ACT2',100,' ')", cYear);
             Db.Exec("insert into mis.Payment1 (Pay_Id,Pay_Name,BAccount_No,Account_No,Cheque_Pay,Pay_Type) values ('000000','เงินสด','-','1101010101','0','1')");
             string[] aAmount = { "700.00", "300.00" };
@@ -194,7 +194,7 @@ namespace Tests
             Assert.Equal("1|000000|700.00|นายหนึ่ง|ฎ.5/2568|1101010101;2|000000|300.00|นายหนึ่ง|ฎ.5/2568|1101010101",
                 Db.Value("select string_agg(PaidVC_Count||'|'||Pay_Id||'|'||Paid_Amount::numeric(14,2)||'|'||Paid_to_Name||'|'||VC_No||'|'||Account_No,';' order by PaidVC_Count) from mis.VCPaid_Payment where PaidVC_No=@p0 and Chk=' ' and Cheque_No=''", cNo));
             Assert.Equal("2|2|2", Db.Value("select (select Chk from mis.VCPay2_Head)||'|'||string_agg(Chk,'|') from mis.VCPay2_Item"));
-            Assert.Equal("ACT1 700.00;ACT2 100.00", Db.Value("select string_agg(Act_Id||' '||Actual_Amt::numeric(14,2),';' order by Act_Id) from mis.ActivityPaid"));
+            Assert.Equal("50C0002 100.00;" + yy + "C0001 700.00", Db.Value("select string_agg(CutPaid_No||' '||Actual_Amt::numeric(14,2),';' order by CutPaid_No) from mis.ActivityPaid"));
             Assert.Equal("ACT1 700.00;ACT2 100.00", Db.Value("select string_agg(Act_Id||' '||ChangeDue_Amt::numeric(14,2),';' order by Act_Id) from mis.Activity"));
 
             Ui.Run(() =>
