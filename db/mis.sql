@@ -55,3 +55,25 @@ create table mis.VCPaid_Payment (
 create table mis.Activity (
   Budget_Year bpchar, Act_Id bpchar, Act_Name bpchar, Budget_Amt numeric, ChangeDue_Amt numeric, Chk bpchar
 );
+
+-- advance payments and receipts of advance documents
+create table mis.VCAdvance1_PaidB1 (
+  Refer_No bpchar, Budget_Id bpchar, Func_Id bpchar, Fund_Id bpchar, VC_No bpchar, Paid_No bpchar,
+  Paid_Date bpchar, Paid_Amount numeric, Remark bpchar, Chk bpchar
+);
+create table mis.VCAdvance1_CL_Head (
+  RA_No bpchar, RA_Date bpchar, Actor_Name bpchar, Actor_Pos bpchar, Ret_Amount numeric,
+  User_Id bpchar, User_Name bpchar, Chk bpchar
+);
+create table mis.VCAdvance1_CL_Item (
+  RA_No bpchar, RA_ICount integer, ReferB_No bpchar, ReferB_Count integer, VC_No bpchar, VC_Date bpchar,
+  Advance_No bpchar, Advance_Date bpchar, Advance_Amount numeric, Advance_Name bpchar, Chk bpchar
+);
+-- items of withdrawal requests with their voucher and the receipt of advance documents holding them
+create view mis.v_VCPay2_Item2 as
+select i.Refer_No, i.Refer_Count, i.VC_Item, i.Account_No, i.VC_Amount2, i.Tax_Amount, i.Disc_Amount, i.Late_Amount,
+  i.Advance_No, i.Advance_Amount, i.CutPaid_No, i.Act_Id, i.Dep_Id, h.VC_No, h.VC_Date, h.VC_Name1, h.VC_Pos1,
+  h.Chk as h_Chk, c.RA_No, c.RA_ICount, r.RA_Date, c.Chk as RA_Chk
+from mis.VCPay2_Item i join mis.VCPay2_Head h on h.Refer_No = i.Refer_No
+  left join mis.VCAdvance1_CL_Item c on c.ReferB_No = i.Refer_No and c.Advance_No = i.Advance_No
+  left join mis.VCAdvance1_CL_Head r on r.RA_No = c.RA_No;

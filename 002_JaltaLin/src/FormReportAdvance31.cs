@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
+using wr_GFMISM01;
 using System.Windows.Forms;
 
 using System.IO;
@@ -58,11 +59,11 @@ namespace JaltaLin {
                 // Text is read as dd/MM/yyyy in the Buddhist era; subtracting 543 gives the
                 // Gregorian year, so 15/03/2567 becomes 2024-03-15. Shorter or malformed text
                 // fails the length check or throws in Substring.
-                int byear = new Naga_OfficeLib1.Val().getInt(t_date1.Substring(6, 4)) - 543;
+                int byear = new Val().getInt(t_date1.Substring(6, 4)) - 543;
                 // The yyyy-MM-dd order lets the SQL compare Return_Date as plain strings and still
                 // get date order, matching how the query builds Return_Date from VC_Date.
                 t_date1 = byear.ToString("0000") + "-" + t_date1.Substring(3, 2) + "-" + t_date1.Substring(0, 2);
-                byear = new Naga_OfficeLib1.Val().getInt(t_date2.Substring(6, 4)) - 543;
+                byear = new Val().getInt(t_date2.Substring(6, 4)) - 543;
                 t_date2 = byear.ToString("0000") + "-" + t_date2.Substring(3, 2) + "-" + t_date2.Substring(0, 2);
                 // Quotes are doubled because both dates are pasted straight into the SQL text.
                 t_date1 = t_date1.Replace("'", "''");

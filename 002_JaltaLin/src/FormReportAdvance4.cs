@@ -8,7 +8,9 @@ using System.Threading;
 using System.Globalization;
 using wr_Lib1.Controls;
 using wr_Lib1.ThaiFunction;
-using Excel;
+using wr_GFMISM01;
+using wr_Library1;
+using Excel = Microsoft.Office.Interop.Excel;
 using Naga_OfficeLib1;
 
 namespace JaltaLin
@@ -511,7 +513,7 @@ namespace JaltaLin
 
                 Excel.Application oXL;
 				
-				oXL = new ApplicationClass();
+				oXL = new Excel.ApplicationClass();
 
 				oXL.DisplayAlerts=false;
 				oXL.Visible=false;

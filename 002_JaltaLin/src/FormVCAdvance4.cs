@@ -5,6 +5,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using wr_Lib1.ThaiFunction;
+using wr_GFMISM01;
+using wr_Library1;
 
 namespace JaltaLin
 {

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using System.Data;
 
 using wr_Lib1.ThaiFunction;
+using wr_GFMISM01;
+using wr_Library1;
 using Excel = Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;
 using Naga_OfficeLib1;
@@ -742,23 +744,23 @@ namespace JaltaLin
 					}
 
 					//
-					cWord.Replace(oDoc,"[no]",txt_vc_no.Text);
-					cWord.Replace(oDoc,"[p_date]",txt_vc_date.Text);
+					cWord.Replace((Word.Document)oDoc,"[no]",txt_vc_no.Text);
+					cWord.Replace((Word.Document)oDoc,"[p_date]",txt_vc_date.Text);
 					//
-					cWord.Replace(oDoc,"[p_name]",txt_advance_name.Text.Trim());
-					cWord.Replace(oDoc,"[p_pos]",txt_advance_pos.Text.Trim());
+					cWord.Replace((Word.Document)oDoc,"[p_name]",txt_advance_name.Text.Trim());
+					cWord.Replace((Word.Document)oDoc,"[p_pos]",txt_advance_pos.Text.Trim());
 					//
-					cWord.Replace(oDoc,"[a_no]",cTemp);
-					cWord.Replace(oDoc,"[a_date]",cDate);
+					cWord.Replace((Word.Document)oDoc,"[a_no]",cTemp);
+					cWord.Replace((Word.Document)oDoc,"[a_date]",cDate);
 					// The count of vouchers is the number of list rows, including a voucher that
 					// appears twice.
-					cWord.Replace(oDoc,"[vc_num]",n.ToString("0"));
-					cWord.Replace(oDoc,"[amt]",dVc_Amount.ToString("#,###,###,##0.00"));
+					cWord.Replace((Word.Document)oDoc,"[vc_num]",n.ToString("0"));
+					cWord.Replace((Word.Document)oDoc,"[amt]",dVc_Amount.ToString("#,###,###,##0.00"));
 					// The Thai wording is made from the plain "0.00" form, with no group
 					// separators.
-					cWord.Replace(oDoc,"[amt_baht]",new BahtText().getBahtText(dVc_Amount.ToString("0.00")));
-					cWord.Replace(oDoc,"[vc_no]",cvc_no);
-					cWord.Replace(oDoc,"[actor]",	LogonDatas.cUserName.Trim());
+					cWord.Replace((Word.Document)oDoc,"[amt_baht]",new BahtText().getBahtText(dVc_Amount.ToString("0.00")));
+					cWord.Replace((Word.Document)oDoc,"[vc_no]",cvc_no);
+					cWord.Replace((Word.Document)oDoc,"[actor]",	LogonDatas.cUserName.Trim());
 					//
 
 					object oFalse5 = false;

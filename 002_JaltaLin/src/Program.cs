@@ -38,6 +38,18 @@ namespace JaltaLin
 			string uid=LogonDatas.cUserId,uname=LogonDatas.cUserName,uright=LogonDatas.cUserRight,udep=LogonDatas.cUserDepartment;
 			switch(cForm)
 			{
+				case "FormVCAdvance4":
+					FormVCAdvance4 fVCAdvance4=new FormVCAdvance4();
+					fVCAdvance4.setUserData(uid,uname,uright,udep,"");
+					return fVCAdvance4;
+				case "FormReportAdvance4":
+					return new FormReportAdvance4();
+				case "FormReportAdvance31":
+					return new FormReportAdvance31();
+				case "FormVCPaid1_Advance_Item":
+					FormVCPaid1_Advance_Item fAdvanceItem=new FormVCPaid1_Advance_Item();
+					fAdvanceItem.LoadDatas("");
+					return fAdvanceItem;
 			}
 			return null;
 		}
