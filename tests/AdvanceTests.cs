@@ -154,8 +154,8 @@ namespace Tests
             string cNo = "บส.5/" + Db.Value("select substring(Budget_Year,3,2) from mis.DocRunno1").ToString();
             AddAdvance("67000001", "ย.1", "นายหนึ่ง", "01/10/2567", "31/10/2567", 1000);
             AddAdvance("67000002", "ย.2", "นายสอง", "02/10/2567", "31/10/2567", 500);
-            AddVoucher("6700000201", "ฎ.1/2568", "10/10/2567", "ย.1", 1000);
-            Db.Exec("insert into mis.VCPay2_Item (Refer_No,Refer_Count,VC_Item,Advance_No,Advance_Amount,Chk) values ('6700000201',2,'ล้างเงินยืม','ย.2',500,' ')");
+            AddVoucher("6700000201", "ฎ.1/2568", "10/10/2567", "ย.1", 1000.00m);
+            Db.Exec("insert into mis.VCPay2_Item (Refer_No,Refer_Count,VC_Item,Advance_No,Advance_Amount,Chk) values ('6700000201',2,'ล้างเงินยืม','ย.2',500.00,' ')");
             Ui.Templates();
             string cShownNo = "";
             int nPick = 0;
