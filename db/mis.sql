@@ -68,3 +68,24 @@ create view mis.v_VCPaid_Item as
   select i.PaidVC_No, i.PaidVC_Count, h.Paid_Date, i.ReferB_No, i.ReferB_Count, i.VC_No, i.Item, i.Net_Amount,
     i.CutPaid_No, i.Act_Id, i.Account_No, h.Chk
   from mis.VCPaid_Head h join mis.VCPaid_Item i on i.PaidVC_No = h.PaidVC_No;
+-- advance payments and receipts of advance documents
+create table mis.VCAdvance1_PaidB1 (
+  Refer_No bpchar, Budget_Id bpchar, Func_Id bpchar, Fund_Id bpchar, VC_No bpchar, Paid_No bpchar,
+  Paid_Date bpchar, Paid_Amount numeric, Remark bpchar, Chk bpchar
+);
+create table mis.VCAdvance1_CL_Head (
+  RA_No bpchar, RA_Date bpchar, Actor_Name bpchar, Actor_Pos bpchar, Ret_Amount numeric,
+  User_Id bpchar, User_Name bpchar, Chk bpchar
+);
+create table mis.VCAdvance1_CL_Item (
+  RA_No bpchar, RA_ICount integer, ReferB_No bpchar, ReferB_Count integer, VC_No bpchar, VC_Date bpchar,
+  Advance_No bpchar, Advance_Date bpchar, Advance_Amount numeric, Advance_Name bpchar, Chk bpchar
+);
+-- items of withdrawal requests with their voucher and the receipt of advance documents holding them
+create view mis.v_VCPay2_Item2 as
+select i.Refer_No, i.Refer_Count, i.VC_Item, i.Account_No, i.VC_Amount2, i.Tax_Amount, i.Disc_Amount, i.Late_Amount,
+  i.Advance_No, i.Advance_Amount, i.CutPaid_No, i.Act_Id, i.Dep_Id, h.VC_No, h.VC_Date, h.VC_Name1, h.VC_Pos1,
+  h.Chk as h_Chk, c.RA_No, c.RA_ICount, r.RA_Date, c.Chk as RA_Chk
+from mis.VCPay2_Item i join mis.VCPay2_Head h on h.Refer_No = i.Refer_No
+  left join mis.VCAdvance1_CL_Item c on c.ReferB_No = i.Refer_No and c.Advance_No = i.Advance_No
+  left join mis.VCAdvance1_CL_Head r on r.RA_No = c.RA_No;

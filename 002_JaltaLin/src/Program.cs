@@ -50,6 +50,18 @@ namespace JaltaLin
 					FormVCPaid1_List fVCPaid1=new FormVCPaid1_List();
 					fVCPaid1.setUserData(uid,uname,uright,udep,"");
 					return fVCPaid1;
+				case "FormVCAdvance4":
+					FormVCAdvance4 fVCAdvance4=new FormVCAdvance4();
+					fVCAdvance4.setUserData(uid,uname,uright,udep,"");
+					return fVCAdvance4;
+				case "FormReportAdvance4":
+					return new FormReportAdvance4();
+				case "FormReportAdvance31":
+					return new FormReportAdvance31();
+				case "FormVCPaid1_Advance_Item":
+					FormVCPaid1_Advance_Item fAdvanceItem=new FormVCPaid1_Advance_Item();
+					fAdvanceItem.LoadDatas("");
+					return fAdvanceItem;
 			}
 			return null;
 		}
