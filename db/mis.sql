@@ -55,3 +55,11 @@ create table mis.VCPaid_Payment (
 create table mis.Activity (
   Budget_Year bpchar, Act_Id bpchar, Act_Name bpchar, Budget_Amt numeric, ChangeDue_Amt numeric, Chk bpchar
 );
+
+-- cheques and cash
+create table mis.Cheque_Pay (
+  ChecqueVC_No bpchar, Cheque_BNo bpchar, Cheque_No bpchar, Pay_Date bpchar, Paid_to_Name bpchar,
+  Pay_Amount numeric, Item bpchar, VC_No bpchar, BAccount_No bpchar, Bank_Id bpchar, CutPay_Date bpchar, Chk bpchar
+);
+create table mis.Cash_Out (Refer_No bpchar, Refer_Count integer, Actor1 bpchar, Actor2 bpchar, post_time bpchar);
+create table mis.gf_Operator (user_id bpchar, user_name bpchar);

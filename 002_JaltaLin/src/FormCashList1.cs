@@ -6,6 +6,8 @@ namespace JaltaLin
 	using System.ComponentModel;
 	using System.Data;
 	using System.Windows.Forms; 
+	using wr_GFMISM01;
+	using Excel = Microsoft.Office.Interop.Excel;
 
 	/// <summary>
 	/// List of pending cash, direct and transfer payments.

@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
+using wr_GFMISM01;
 
 namespace JaltaLin
 {

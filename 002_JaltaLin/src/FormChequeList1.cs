@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Threading;
 using wr_Library1;
+using wr_GFMISM01;
 using wr_Lib1.ThaiFunction;
 using Excel = Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;

@@ -7,6 +7,9 @@ using System.Data;
 using System.Drawing.Printing;
 
 using wr_Lib1;
+using wr_Library1;
+using wr_GFMISM01;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace JaltaLin
 {
@@ -373,7 +376,7 @@ namespace JaltaLin
 			// With no keyword only status '2' rows are listed. A keyword also brings in status '3'
 			// rows, which are shown in yellow and marked as already paid out.
 			if (cKey.Trim().Length <= 0) ds =dbm.DataSetSelect("select * from mis.Cheque_Pay where  chk in ('2')"+cBankId+" order by Cheque_No");
-			else ds =dbm.DataSetSelect("select * from mis.Cheque_Pay where chk in ('2','3')"+cBankId+" and (Cheque_No like '"+cSafeKey+"%' or Paid_to_Name like '%"+cSafeKey+"%' or item like '%"+cSafeKey+"%' or Pay_Date='"+cSafeKey+"'  or CuyPay_Date='"+cSafeKey+"' or VC_No like '%"+cSafeKey+"%') order by Cheque_No");
+			else ds =dbm.DataSetSelect("select * from mis.Cheque_Pay where chk in ('2','3')"+cBankId+" and (Cheque_No like '"+cSafeKey+"%' or Paid_to_Name like '%"+cSafeKey+"%' or item like '%"+cSafeKey+"%' or Pay_Date='"+cSafeKey+"'  or CutPay_Date='"+cSafeKey+"' or VC_No like '%"+cSafeKey+"%') order by Cheque_No");
 			if (ds.Tables.Count > 0)
 			{
 				if (ds.Tables[0].Rows.Count > 0)
@@ -406,7 +409,7 @@ namespace JaltaLin
 					flag = true;
 				}
 			}
-			if (cKey.Trim().Length < 0 && !flag) 
+			if (cKey.Trim().Length > 0 && !flag) 
 			{
 				MessageBox.Show(this,"ไม่พบข้อมูล!");
 			}
@@ -543,7 +546,7 @@ namespace JaltaLin
 								case "020" :cBank += "สแตนดาร์ด";break;
 								case "022" :cBank += "ไทยธนาคาร";break;
 								case "025" :cBank += "กรุงศรีอยุธยา";break;
-								case "065" :cBank += "ธนาคารธนชาติ";break;
+								case "065" :cBank += "ธนชาติ";break;
 								case "069" :cBank += "เกียรตินาคิน";break;
 							}
 							// Substring(8) skips the six-character id and the ", " separator to

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
+using wr_Library1;
+using wr_GFMISM01;
 namespace JaltaLin
 {
 	/// <summary>

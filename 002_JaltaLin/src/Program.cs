@@ -38,6 +38,18 @@ namespace JaltaLin
 			string uid=LogonDatas.cUserId,uname=LogonDatas.cUserName,uright=LogonDatas.cUserRight,udep=LogonDatas.cUserDepartment;
 			switch(cForm)
 			{
+				case "FormChequeList1":
+				{
+					FormChequeList1 f=new FormChequeList1();
+					f.setUserData(uid,uname,uright,udep,"");
+					return f;
+				}
+				case "FormChequeOut2":
+				{
+					FormChequeOut2 f=new FormChequeOut2();
+					f.setUserData(uid,uname,uright,udep,"");
+					return f;
+				}
 			}
 			return null;
 		}
