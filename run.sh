@@ -3,6 +3,8 @@
 # ./run.sh test                                                      runs the tests
 # Both start PostgreSQL, the database mis and the stand-in WS_WRS1 server first.
 cd "$(dirname "$0")" || exit 1
+# what this starts (PostgreSQL, build servers) keeps no lock that a caller such as flock holds
+exec 3>&- 4>&- 5>&- 6>&- 7>&- 8>&- 9>&-
 case "$1" in
   wr_GFMISM01) cDir=001_wrGFMISM01 ;;
   JaltaLin) cDir=002_JaltaLin ;;
@@ -15,8 +17,7 @@ esac
 command -v pg_ctlcluster >/dev/null || { apt-get update && apt-get install -y postgresql; } || exit 1
 [ -n "$(pg_lsclusters -h)" ] || pg_createcluster "$(ls /usr/lib/postgresql | sort -n | tail -1)" main
 read -r nVer cCluster _ cStatus _ < <(pg_lsclusters -h | head -1)
-# (3>&- 4>&-: a server started here keeps no lock that a caller of this script holds)
-[ "$cStatus" = online ] || pg_ctlcluster "$nVer" "$cCluster" start 3>&- 4>&- || exit 1
+[ "$cStatus" = online ] || pg_ctlcluster "$nVer" "$cCluster" start || exit 1
 asPostgres() { runuser -u postgres -- psql -qtAX -v ON_ERROR_STOP=1 "$@"; }
 asPostgres -c "do \$\$begin if not exists (select from pg_roles where rolname='mis') then create role mis login password 'mis'; end if; end\$\$"
 [ "$(asPostgres -c "select 1 from pg_database where datname='mis'")" = 1 ] || runuser -u postgres -- createdb -O mis -E UTF8 -T template0 mis || exit 1
@@ -40,7 +41,7 @@ done
 # the stand-in server, unless one already answers
 answers() { (exec 3<>/dev/tcp/127.0.0.1/8731) 2>/dev/null; }
 if ! answers; then
-  mono $cServer 3>&- 4>&- &
+  mono $cServer &
   nServer=$!
   trap 'kill $nServer' EXIT
   for i in $(seq 50); do answers && break; sleep 0.2; done
