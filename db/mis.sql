@@ -89,3 +89,10 @@ select i.Refer_No, i.Refer_Count, i.VC_Item, i.Account_No, i.VC_Amount2, i.Tax_A
 from mis.VCPay2_Item i join mis.VCPay2_Head h on h.Refer_No = i.Refer_No
   left join mis.VCAdvance1_CL_Item c on c.ReferB_No = i.Refer_No and c.Advance_No = i.Advance_No
   left join mis.VCAdvance1_CL_Head r on r.RA_No = c.RA_No;
+-- cheques and cash
+create table mis.Cheque_Pay (
+  ChecqueVC_No bpchar, Cheque_BNo bpchar, Cheque_No bpchar, Pay_Date bpchar, Paid_to_Name bpchar,
+  Pay_Amount numeric, Item bpchar, VC_No bpchar, BAccount_No bpchar, Bank_Id bpchar, CutPay_Date bpchar, Chk bpchar
+);
+create table mis.Cash_Out (Refer_No bpchar, Refer_Count integer, Actor1 bpchar, Actor2 bpchar, post_time bpchar);
+create table mis.gf_Operator (user_id bpchar, user_name bpchar);

@@ -62,6 +62,18 @@ namespace JaltaLin
 					FormVCPaid1_Advance_Item fAdvanceItem=new FormVCPaid1_Advance_Item();
 					fAdvanceItem.LoadDatas("");
 					return fAdvanceItem;
+				case "FormChequeList1":
+				{
+					FormChequeList1 f=new FormChequeList1();
+					f.setUserData(uid,uname,uright,udep,"");
+					return f;
+				}
+				case "FormChequeOut2":
+				{
+					FormChequeOut2 f=new FormChequeOut2();
+					f.setUserData(uid,uname,uright,udep,"");
+					return f;
+				}
 			}
 			return null;
 		}
