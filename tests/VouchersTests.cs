@@ -196,6 +196,14 @@ namespace Tests
             Assert.Equal("2|2|2", Db.Value("select (select Chk from mis.VCPay2_Head)||'|'||string_agg(Chk,'|') from mis.VCPay2_Item"));
             Assert.Equal("50C0002 100.00;" + yy + "C0001 700.00", Db.Value("select string_agg(CutPaid_No||' '||Actual_Amt::numeric(14,2),';' order by CutPaid_No) from mis.ActivityPaid"));
             Assert.Equal("ACT1 700.00;ACT2 100.00", Db.Value("select string_agg(Act_Id||' '||ChangeDue_Amt::numeric(14,2),';' order by Act_Id) from mis.Activity"));
+            string cCash = "";
+            Ui.Run(() =>
+            {
+                FormCashList1 f = Open(new FormCashList1());
+                foreach (ListViewItem o in List(f).Items) cCash += o.SubItems[6].Text + ";";
+                f.Close();
+            });
+            Assert.Equal(cNo + ",1;" + cNo + ",2;", cCash);
 
             Ui.Run(() =>
             {
