@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Data;
 
 using wr_Lib1.ThaiFunction;
+using wr_Library1;
+using wr_GFMISM01;
 
 
 

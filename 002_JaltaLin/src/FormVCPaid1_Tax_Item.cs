@@ -10,6 +10,8 @@ using Word=Microsoft.Office.Interop.Word;
 using Naga_OfficeLib1;
 using wr_Lib1.ThaiFunction;
 using wr_Lib1.msOffice;
+using wr_Library1;
+using wr_GFMISM01;
 
 namespace JaltaLin
 {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Naga_OfficeLib1;
 using Naga_OfficeLib1.msOffice;
+using wr_GFMISM01;
 
 namespace JaltaLin
 {

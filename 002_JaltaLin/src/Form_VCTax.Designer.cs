@@ -73,12 +73,12 @@ namespace JaltaLin
             this.btn_Paid_Tax = new System.Windows.Forms.Button();
             this.label18 = new System.Windows.Forms.Label();
             this.monthCalendar1 = new System.Windows.Forms.MonthCalendar();
-            this.txt_Late_Amount = new Naga_TextBoxNumber();
-            this.txt_Paid_Tax = new Naga_TextBoxNumber();
+            this.txt_Late_Amount = new Welritra_TextBoxNumber();
+            this.txt_Paid_Tax = new Welritra_TextBoxNumber();
             this.txt_Transfer_Name = new System.Windows.Forms.TextBox();
-            this.txt_Due_Amount = new Naga_TextBoxNumber();
-            this.txt_Paid_Vat = new Naga_TextBoxNumber();
-            this.txt_Paid_Amount = new Naga_TextBoxNumber();
+            this.txt_Due_Amount = new Welritra_TextBoxNumber();
+            this.txt_Paid_Vat = new Welritra_TextBoxNumber();
+            this.txt_Paid_Amount = new Welritra_TextBoxNumber();
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -657,21 +657,21 @@ namespace JaltaLin
         private System.Windows.Forms.Button btn_PO_Date;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.MaskedTextBox mtb_PO_Date;
-        private Naga_TextBoxNumber txt_Paid_Amount;
+        private Welritra_TextBoxNumber txt_Paid_Amount;
         private System.Windows.Forms.Label label12;
-        private Naga_TextBoxNumber txt_Paid_Vat;
+        private Welritra_TextBoxNumber txt_Paid_Vat;
         private System.Windows.Forms.Label label13;
-        private Naga_TextBoxNumber txt_Due_Amount;
+        private Welritra_TextBoxNumber txt_Due_Amount;
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.Button btn_Paid_Vat;
         private System.Windows.Forms.TextBox txt_Transfer_Name;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.TextBox txt_Transfer_Address;
         private System.Windows.Forms.Label label16;
-        private Naga_TextBoxNumber txt_Paid_Tax;
+        private Welritra_TextBoxNumber txt_Paid_Tax;
         private System.Windows.Forms.Label label17;
         private System.Windows.Forms.Button btn_Paid_Tax;
-        private Naga_TextBoxNumber txt_Late_Amount;
+        private Welritra_TextBoxNumber txt_Late_Amount;
         private System.Windows.Forms.Label label18;
         private System.Windows.Forms.MonthCalendar monthCalendar1;
     }

@@ -7,6 +7,8 @@ using wr_Lib1;
 using wr_Lib1.ThaiFunction;
 using wr_Lib1.msOffice;
 using Naga_OfficeLib1;
+using wr_Library1;
+using wr_GFMISM01;
 
 namespace JaltaLin
 {

@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using wr_GFMISM01;
 
 namespace JaltaLin {
     public class frm_find_supp : Form
