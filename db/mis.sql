@@ -55,3 +55,19 @@ create table mis.VCPaid_Payment (
 create table mis.Activity (
   Budget_Year bpchar, Act_Id bpchar, Act_Name bpchar, Budget_Amt numeric, ChangeDue_Amt numeric, Chk bpchar
 );
+
+-- withholding tax
+create table mis.VCTax_Head (
+  TaxVC_No bpchar, TaxVC_Date bpchar, ReferB_No bpchar, ReferB_Count integer, Tax_No bpchar, Supp_Name bpchar,
+  Supp_Address bpchar, Item bpchar, ReqVC_No bpchar, ReqVC_Date bpchar, PO_No bpchar, PO_Date bpchar,
+  ItemType_Id bpchar, Paid_Date bpchar, Paid_Amount numeric, Paid_VAT numeric, Paid_Tax numeric,
+  Late_Amount numeric, Late_Tax numeric, Paid_TaxTotal numeric, VC_No bpchar, Transfer_Name bpchar,
+  Transfer_Address bpchar, User_Id bpchar, Chk bpchar
+);
+create table mis.VCTax_Head_Add (TaxVC_No bpchar, ReferB_No bpchar, ReferB_Count integer);
+create table mis.gf_Supplier (Tax_No bpchar, Supp_Name bpchar, Supp_Address bpchar, Supp_Type bpchar);
+create view mis.v_VCPay2_Item as
+  select i.Refer_No, i.Refer_Count, h.Refer_Date, h.VC_No, h.VC_Date, i.Supp_Id, i.Supp_Name, i.VC_Item,
+    i.VC_Amount2, i.VAT_Amount, i.Tax_Amount, i.Late_Amount
+  from mis.VCPay2_Head h join mis.VCPay2_Item i on i.Refer_No = h.Refer_No
+  where h.Chk not in ('x','X');

@@ -993,6 +993,12 @@ namespace JaltaLin
 				vSQL.AddField("User_Id",LogonDatas.cUserId);		//*** ผู้ทำ
 				vSQL.AddField("chk",(" "));
 				vSQL.createInsert("mis.VCTax_Head");
+				for(int i=0;i<aReferBNo.Count;i++) {
+					vSQL.AddField("TaxVC_No","'$0'");
+					vSQL.AddField("ReferB_No",aReferBNo[i].ToString());
+					vSQL.AddField("ReferB_Count",(int)aReferBCount[i]);
+					vSQL.createInsert("mis.VCTax_Head_Add");
+				}
 				object[] ret = xConn1.SQLExecuteRun2(vSQL.Serialization());
 				// A positive first element means the insert took effect. Only then is the assigned
 				// certificate number shown on the form.

@@ -446,14 +446,14 @@ namespace JaltaLin
                     oRange1 = (int)3;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = tD.getLongThaiDate(mtb_PO_Date.Text.Trim());
                     string cTax = txt_Tax_No.Text.Trim();
-                    // Both branches end with the tax number in shape 6 and a blank in shape 7.
-                    // Only the order of the two writes differs.
+                    // A 13-digit number goes into shape 7 and a 10-digit one into shape 6; the
+                    // other shape is left blank.
                     if (txt_Tax_No.Text.Trim().Length > 10)
                     {
                         oRange1 = (int)6;
-                        oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = cTax;
-                        oRange1 = (int)7;
                         oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = " ";
+                        oRange1 = (int)7;
+                        oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = cTax;
                     }
                     else
                     {

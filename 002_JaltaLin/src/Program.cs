@@ -38,6 +38,9 @@ namespace JaltaLin
 			string uid=LogonDatas.cUserId,uname=LogonDatas.cUserName,uright=LogonDatas.cUserRight,udep=LogonDatas.cUserDepartment;
 			switch(cForm)
 			{
+				case "FormVCPaid1_Tax": return new FormVCPaid1_Tax();
+				case "Form_VCTax": return new Form_VCTax();
+				case "Form_Report_VCTax_R3A": return new Form_Report_VCTax_R3A();
 			}
 			return null;
 		}

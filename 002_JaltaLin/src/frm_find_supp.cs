@@ -86,6 +86,7 @@ namespace JaltaLin {
             {
                 return_values = new string[] { };
             }
+            Close();
         }
 
         private void btn_Cancel_Click(object sender, EventArgs e) {
