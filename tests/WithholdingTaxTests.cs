@@ -67,8 +67,8 @@ namespace Tests
             }, d =>
             {
                 if (Answer(d, 0)) return;
-                Ui.Control<TextBox>(d, "txt_TaxVC_Date").Text = cToday;
                 Ui.Click(d, "bt_Find_Tax_Click");
+                Ui.Control<TextBox>(d, "txt_TaxVC_Date").Text = cToday;
                 Ui.Click(d, "bt_Cal_VAT_Click");
                 cVat = Ui.Control<TextBox>(d, "txt_Paid_VAT").Text;
                 Ui.Click(d, "bt_Cal_Tax_Click");
