@@ -38,6 +38,42 @@ namespace JaltaLin
 			string uid=LogonDatas.cUserId,uname=LogonDatas.cUserName,uright=LogonDatas.cUserRight,udep=LogonDatas.cUserDepartment;
 			switch(cForm)
 			{
+				case "FormVCPay1_List":
+					FormVCPay1_List fVCPay1=new FormVCPay1_List();
+					fVCPay1.setUserData(uid,uname,uright,udep,"");
+					return fVCPay1;
+				case "FormVCPay2_Req":
+					FormVCPay2_Req fVCReq=new FormVCPay2_Req();
+					fVCReq.setUserData(uid,uname,uright,udep,"");
+					return fVCReq;
+				case "FormVCPaid1_List":
+					FormVCPaid1_List fVCPaid1=new FormVCPaid1_List();
+					fVCPaid1.setUserData(uid,uname,uright,udep,"");
+					return fVCPaid1;
+				case "FormVCAdvance4":
+					FormVCAdvance4 fVCAdvance4=new FormVCAdvance4();
+					fVCAdvance4.setUserData(uid,uname,uright,udep,"");
+					return fVCAdvance4;
+				case "FormReportAdvance4":
+					return new FormReportAdvance4();
+				case "FormReportAdvance31":
+					return new FormReportAdvance31();
+				case "FormVCPaid1_Advance_Item":
+					FormVCPaid1_Advance_Item fAdvanceItem=new FormVCPaid1_Advance_Item();
+					fAdvanceItem.LoadDatas("");
+					return fAdvanceItem;
+				case "FormChequeList1":
+				{
+					FormChequeList1 f=new FormChequeList1();
+					f.setUserData(uid,uname,uright,udep,"");
+					return f;
+				}
+				case "FormChequeOut2":
+				{
+					FormChequeOut2 f=new FormChequeOut2();
+					f.setUserData(uid,uname,uright,udep,"");
+					return f;
+				}
 				case "FormVCPaid1_Tax": return new FormVCPaid1_Tax();
 				case "Form_VCTax": return new Form_VCTax();
 				case "Form_Report_VCTax_R3A": return new Form_Report_VCTax_R3A();
