@@ -74,6 +74,9 @@ namespace JaltaLin
 					f.setUserData(uid,uname,uright,udep,"");
 					return f;
 				}
+				case "FormVCPaid1_Tax": return new FormVCPaid1_Tax();
+				case "Form_VCTax": return new Form_VCTax();
+				case "Form_Report_VCTax_R3A": return new Form_Report_VCTax_R3A();
 			}
 			return null;
 		}

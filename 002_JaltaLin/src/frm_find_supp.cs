@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using wr_GFMISM01;
 
 namespace JaltaLin {
     public class frm_find_supp : Form
@@ -85,6 +86,7 @@ namespace JaltaLin {
             {
                 return_values = new string[] { };
             }
+            Close();
         }
 
         private void btn_Cancel_Click(object sender, EventArgs e) {
