@@ -55,3 +55,34 @@ create table mis.VCPaid_Payment (
 create table mis.Activity (
   Budget_Year bpchar, Act_Id bpchar, Act_Name bpchar, Budget_Amt numeric, ChangeDue_Amt numeric, Chk bpchar
 );
+
+-- budget and GL
+create table mis.ActivityBAdd (
+  Budget_Year bpchar, Add_No bpchar, Add_Date bpchar, Act_Id bpchar, Item bpchar, Add_Amt numeric, User_ID bpchar, Chk bpchar
+);
+create table mis.BudgetType (BudgetType_Id bpchar, BudgetType_Name bpchar, BudgetSubType_Id bpchar);
+create table mis.Department (Dep_Id bpchar, Dep_Name bpchar);
+create table mis.FundCenter (FundCenter_Id bpchar, FundCenter_Name bpchar);
+create table mis.RoundAccount (Budget_Year bpchar, Round_No bpchar, Begin_Date bpchar, End_Date bpchar);
+create table mis.AccountChart (Account_No bpchar, Account_Name bpchar, Account_Main bpchar, Set_Post bpchar, Chk_Item bpchar);
+create table mis.SubAccount (Account_No bpchar, SubAcc_Id bpchar, SubAcc_Name bpchar, Refer_No bpchar);
+create view mis.v_SubAccountChart as
+  select a.Account_No, a.Account_Name, coalesce(s.SubAcc_Id, '') as SubAcc_Id, coalesce(s.SubAcc_Name, '') as SubAcc_Name,
+    coalesce(s.Refer_No, '') as Refer_No, a.Chk_Item
+  from mis.AccountChart a left join mis.SubAccount s on s.Account_No = a.Account_No;
+create table mis.GL_Book1_Head (
+  GLBook_No bpchar, GLBook_Date bpchar, GLBook_Voucher bpchar, GLBook_Description bpchar, PostType_Id bpchar,
+  Budget_Year bpchar, Round_No bpchar, User_Id bpchar, Chk bpchar
+);
+create table mis.GL_Book1_Item (
+  GLBook_No bpchar, Account_No bpchar, Description bpchar, DR_Amount numeric, CR_Amount numeric,
+  BudgetType_Id bpchar, Dep_Id bpchar, FundCenter_Id bpchar
+);
+create or replace view mis.v_VCPaid_Item as
+  select i.PaidVC_No, i.PaidVC_Count, h.Paid_Date, i.ReferB_No, i.ReferB_Count, i.VC_No, i.Item, i.Net_Amount,
+    i.CutPaid_No, i.Act_Id, i.Account_No, h.Chk
+  from mis.VCPaid_Head h join mis.VCPaid_Item i on i.PaidVC_No = h.PaidVC_No;
+create view mis.v_VCPaid_Payment as
+  select p.PaidVC_No, p.PaidVC_Count, h.Paid_Date, p.Pay_Id, b.Acc_Name, p.Paid_Amount, p.VC_No, p.Account_No, p.Chk
+  from mis.VCPaid_Head h join mis.VCPaid_Payment p on p.PaidVC_No = h.PaidVC_No
+    left join mis.Payment1 b on b.Pay_Id = p.Pay_Id;

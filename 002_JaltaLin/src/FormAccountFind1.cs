@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
+using wr_GFMISM01;
 namespace JaltaLin
 {
 	public class FormAccountFind1 : System.Windows.Forms.Form
@@ -337,7 +338,7 @@ namespace JaltaLin
                 DataSet rs = new DataSet();
                 DB_MIS1 dbm = new DB_MIS1();
 
-                rs = dbm.DataSetSelect("select * from mis.v_SubAccountChart where chk_item='1' and (Account_No in '(" + cS + "'))  order by Account_no,SubAcc_Id ");
+                rs = dbm.DataSetSelect("select * from mis.v_SubAccountChart where chk_item='1' and (Account_No in ('" + cS + "'))  order by Account_no,SubAcc_Id ");
                             
 
                                

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
+using wr_GFMISM01;
+using wr_Library1;
 
 namespace JaltaLin
 {
@@ -247,7 +249,7 @@ namespace JaltaLin
 			this.bt_Cancel = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 			this.monthCalendar1 = new System.Windows.Forms.MonthCalendar();
-			this.txt_Add_Amt = new Naga_TextBoxNumber();
+			this.txt_Add_Amt = new Welritra_TextBoxNumber();
 			this.toolStrip1.SuspendLayout();
 			this.SuspendLayout();
 			// 

@@ -2,14 +2,9 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
+using wr_GFMISM01;
 using wr_Lib1;
 using wr_Lib1.ThaiFunction;
-using wr_Lib1.OS;
-using wr_Lib1.App;
-using wr_Lib1.Print;
-using wr_Lib1.Numeric;
-using wr_Lib1.DB;
-using wr_Lib1.DateTime;
 using Naga_OfficeLib1;
 
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
+using wr_GFMISM01;
 using wr_Lib1.ThaiFunction;
 using System.Data;
 

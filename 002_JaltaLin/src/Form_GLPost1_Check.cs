@@ -7,6 +7,7 @@ namespace JaltaLin
     using System.Windows.Forms;
     using wr_Lib1;
     using wr_Lib1.msOffice;
+    using wr_GFMISM01;
 
     public class Form_GLPost1_Check : wr_FormTemplate1
     {

@@ -38,6 +38,18 @@ namespace JaltaLin
 			string uid=LogonDatas.cUserId,uname=LogonDatas.cUserName,uright=LogonDatas.cUserRight,udep=LogonDatas.cUserDepartment;
 			switch(cForm)
 			{
+				case "Form_ActivityBAdd":
+					Form_ActivityBAdd fAdd=new Form_ActivityBAdd();
+					fAdd.SetBYear(LogonDatas.cBudgetYear);
+					return fAdd;
+				case "Form_GLPost1_Check":
+					Form_GLPost1_Check fCheck=new Form_GLPost1_Check();
+					fCheck.cBudgetYear=LogonDatas.cBudgetYear;
+					return fCheck;
+				case "Form_GLBook_Load2":
+					return new Form_GLBook_Load2();
+				case "FormAccountFind1":
+					return new FormAccountFind1();
 			}
 			return null;
 		}
