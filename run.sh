@@ -3,6 +3,8 @@
 # ./run.sh test                                                      runs the tests
 # Both start PostgreSQL, the database mis and the stand-in WS_WRS1 server first.
 cd "$(dirname "$0")" || exit 1
+# what this starts (PostgreSQL, build servers) keeps no lock that a caller such as flock holds
+exec 3>&- 4>&- 5>&- 6>&- 7>&- 8>&- 9>&-
 case "$1" in
   wr_GFMISM01) cDir=001_wrGFMISM01 ;;
   JaltaLin) cDir=002_JaltaLin ;;
