@@ -77,6 +77,18 @@ namespace JaltaLin
 				case "FormVCPaid1_Tax": return new FormVCPaid1_Tax();
 				case "Form_VCTax": return new Form_VCTax();
 				case "Form_Report_VCTax_R3A": return new Form_Report_VCTax_R3A();
+				case "Form_ActivityBAdd":
+					Form_ActivityBAdd fAdd=new Form_ActivityBAdd();
+					fAdd.SetBYear(LogonDatas.cBudgetYear);
+					return fAdd;
+				case "Form_GLPost1_Check":
+					Form_GLPost1_Check fCheck=new Form_GLPost1_Check();
+					fCheck.cBudgetYear=LogonDatas.cBudgetYear;
+					return fCheck;
+				case "Form_GLBook_Load2":
+					return new Form_GLBook_Load2();
+				case "FormAccountFind1":
+					return new FormAccountFind1();
 			}
 			return null;
 		}
