@@ -23,7 +23,6 @@ namespace JaltaLin
 		private TextBox txt_Total_Amount;
 		private Button bt_find;
 		private Button bt_pay;
-		private Button bt_delpay;
 		private Button bt_save;
 		private Button bt_close;
 		private ListView listView1;
@@ -75,7 +74,6 @@ namespace JaltaLin
 			}
 			bt_find.Enabled = false;
 			bt_pay.Enabled = false;
-			bt_delpay.Enabled = false;
 			bt_save.Enabled = false;
 			return true;
 		}
@@ -169,14 +167,6 @@ namespace JaltaLin
 			}
 		}
 
-		private void bt_delpay_Click(object sender, EventArgs e)
-		{
-			if (listView2.SelectedItems.Count > 0)
-			{
-				listView2.Items.Remove(listView2.SelectedItems[0]);
-			}
-		}
-
 		private void bt_save_Click(object sender, EventArgs e)
 		{
 			if (listView1.Items.Count < 1)
@@ -263,7 +253,6 @@ namespace JaltaLin
 				txt_PaidVC_No.Text = (string)ret[1];
 				bt_find.Enabled = false;
 				bt_pay.Enabled = false;
-				bt_delpay.Enabled = false;
 				bt_save.Enabled = false;
 				MessageBox.Show(this, "ทำการบันทึกข้อมูลเรียบร้อยแล้ว เลขที่ " + txt_PaidVC_No.Text);
 			}
@@ -330,7 +319,6 @@ namespace JaltaLin
 				new int[] { 90, 100, 250, 100, 200, 100, 90 }, new Point(12, 364));
 			this.bt_find = NewButton("เลือกรายการ", 12, 58, new EventHandler(this.bt_find_Click));
 			this.bt_pay = NewButton("เพิ่มการจ่าย", 12, 318, new EventHandler(this.bt_pay_Click));
-			this.bt_delpay = NewButton("ลบการจ่าย", 140, 318, new EventHandler(this.bt_delpay_Click));
 			this.bt_save = NewButton("บันทึก", 700, 572, new EventHandler(this.bt_save_Click));
 			this.bt_save.BackColor = Color.FromArgb(128, 255, 128);
 			this.bt_close = NewButton("ปิด", 828, 572, new EventHandler(this.bt_close_Click));
@@ -338,7 +326,6 @@ namespace JaltaLin
 			this.Controls.Add(this.listView2);
 			this.Controls.Add(this.bt_find);
 			this.Controls.Add(this.bt_pay);
-			this.Controls.Add(this.bt_delpay);
 			this.Controls.Add(this.bt_save);
 			this.Controls.Add(this.bt_close);
 			this.BackColor = Color.FromArgb(192, 255, 192);
