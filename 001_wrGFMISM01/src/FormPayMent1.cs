@@ -131,6 +131,11 @@ namespace wr_GFMISM01
 
         private void InitializeComponent()
         {
+            this.SuspendLayout();
+            this.AutoScaleDimensions = new SizeF(8F, 29F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.FromArgb(192, 255, 255);
+            this.ClientSize = new Size(792, 566);
             this.dataGridView1 = new DataGridView();
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.ReadOnly = true;
@@ -173,12 +178,11 @@ namespace wr_GFMISM01
             this.btn_add = NewButton("เพิ่ม", 514, new EventHandler(this.btn_add_Click));
             this.btn_edit = NewButton("แก้ไข", 604, new EventHandler(this.btn_edit_Click));
             this.btn_cancel = NewButton("ปิด", 694, new EventHandler(this.btn_cancel_Click));
-            this.BackColor = Color.FromArgb(192, 255, 255);
-            this.ClientSize = new Size(792, 566);
             this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
             this.Name = "FormPayMent1";
             this.Text = "บัญชีจ่ายเงิน";
             this.Load += new EventHandler(this.FormPayMent1_Load);
+            this.ResumeLayout(false);
         }
     }
 }

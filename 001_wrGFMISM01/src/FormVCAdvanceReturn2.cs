@@ -132,6 +132,11 @@ namespace wr_GFMISM01
 
         private void InitializeComponent()
         {
+            this.SuspendLayout();
+            this.AutoScaleDimensions = new SizeF(8F, 29F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.FromArgb(192, 255, 255);
+            this.ClientSize = new Size(594, 374);
             string[] aLabel = { "เงินยืม", "เลขที่อ้างอิง", "เลขที่ใบยืม", "ชื่อผู้ยืม", "เลขที่ใบเสร็จ", "วันที่คืน", "จำนวนเงินที่คืน" };
             this.cbb_Advance = new ComboBox();
             this.cbb_Advance.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -172,8 +177,6 @@ namespace wr_GFMISM01
             this.btn_cancel.Click += new EventHandler(this.btn_cancel_Click);
             this.Controls.Add(this.btn_save);
             this.Controls.Add(this.btn_cancel);
-            this.BackColor = Color.FromArgb(192, 255, 255);
-            this.ClientSize = new Size(594, 374);
             this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -181,6 +184,7 @@ namespace wr_GFMISM01
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "คืนเงินยืม(เป็นเงินสด)";
             this.Load += new EventHandler(this.FormVCAdvanceReturn2_Load);
+            this.ResumeLayout(false);
         }
     }
 }

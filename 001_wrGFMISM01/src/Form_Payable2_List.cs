@@ -120,6 +120,11 @@ namespace wr_GFMISM01
 
         private void InitializeComponent()
         {
+            this.SuspendLayout();
+            this.AutoScaleDimensions = new SizeF(8F, 29F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.FromArgb(192, 255, 255);
+            this.ClientSize = new Size(792, 566);
             this.txt_serach = new TextBox();
             this.txt_serach.Location = new Point(80, 5);
             this.txt_serach.Size = new Size(168, 37);
@@ -147,12 +152,11 @@ namespace wr_GFMISM01
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txt_serach);
-            this.BackColor = Color.FromArgb(192, 255, 255);
-            this.ClientSize = new Size(792, 566);
             this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
             this.Name = "Form_Payable2_List";
             this.Text = "รายการเงินประกันสัญญา";
             this.Load += new EventHandler(this.Form_Payable2_List_Load);
+            this.ResumeLayout(false);
         }
     }
 }

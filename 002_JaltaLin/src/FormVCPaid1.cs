@@ -295,6 +295,10 @@ namespace JaltaLin
 
 		private void InitializeComponent()
 		{
+			this.SuspendLayout();
+			this.AutoScaleBaseSize = new Size(7, 30);
+			this.BackColor = Color.FromArgb(192, 255, 192);
+			this.ClientSize = new Size(960, 620);
 			string[] aLabel = { "เลขที่ใบสำคัญ", "วันที่จ่าย", "รวมเงิน" };
 			this.txt_PaidVC_No = new TextBox();
 			this.txt_Paid_Date = new TextBox();
@@ -328,13 +332,12 @@ namespace JaltaLin
 			this.Controls.Add(this.bt_pay);
 			this.Controls.Add(this.bt_save);
 			this.Controls.Add(this.bt_close);
-			this.BackColor = Color.FromArgb(192, 255, 192);
-			this.ClientSize = new Size(960, 620);
 			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
 			this.MaximizeBox = false;
 			this.Name = "FormVCPaid1";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "ใบสำคัญจ่าย";
+			this.ResumeLayout(false);
 		}
 	}
 }

@@ -189,6 +189,10 @@ namespace JaltaLin
 
 		private void InitializeComponent()
 		{
+			this.SuspendLayout();
+			this.AutoScaleBaseSize = new Size(7, 30);
+			this.BackColor = Color.FromArgb(192, 255, 255);
+			this.ClientSize = new Size(840, 464);
 			string[] aLabel = { "เลขที่อ้างอิง", "ชื่อผู้เบิก", "จำนวนเงิน", "เลขที่ ฎีกา", "วันที่ ฎีกา" };
 			this.txt_Refer_No = new TextBox();
 			this.txt_Refer_No.ReadOnly = true;
@@ -248,13 +252,12 @@ namespace JaltaLin
 			this.Controls.Add(this.listView1);
 			this.Controls.Add(this.bt_save);
 			this.Controls.Add(this.bt_close);
-			this.BackColor = Color.FromArgb(192, 255, 255);
-			this.ClientSize = new Size(840, 464);
 			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
 			this.MaximizeBox = false;
 			this.Name = "FormVCPay2";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "บันทึกรายการขอเบิก";
+			this.ResumeLayout(false);
 		}
 	}
 }

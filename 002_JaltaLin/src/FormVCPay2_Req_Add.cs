@@ -79,6 +79,10 @@ namespace JaltaLin
 
 		private void InitializeComponent()
 		{
+			this.SuspendLayout();
+			this.AutoScaleBaseSize = new Size(7, 30);
+			this.BackColor = Color.FromArgb(192, 255, 255);
+			this.ClientSize = new Size(960, 464);
 			string[] aHead = { "เลขที่ส่ง", "วันที่ส่ง", "เลขที่อ้างอิง", "รายการ", "จำนวนเงิน", "ชื่อผู้เบิก", "หน่วยงาน" };
 			int[] aWidth = { 100, 90, 110, 220, 100, 150, 150 };
 			this.listView1 = new ListView();
@@ -107,13 +111,12 @@ namespace JaltaLin
 			this.Controls.Add(this.listView1);
 			this.Controls.Add(this.bt_ok);
 			this.Controls.Add(this.bt_cancel);
-			this.BackColor = Color.FromArgb(192, 255, 255);
-			this.ClientSize = new Size(960, 464);
 			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
 			this.Name = "FormVCPay2_Req_Add";
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "เลือก ฎีกา ที่รับ";
 			this.Load += new EventHandler(this.FormVCPay2_Req_Add_Load);
+			this.ResumeLayout(false);
 		}
 	}
 }

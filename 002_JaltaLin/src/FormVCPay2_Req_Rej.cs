@@ -73,6 +73,10 @@ namespace JaltaLin
 
 		private void InitializeComponent()
 		{
+			this.SuspendLayout();
+			this.AutoScaleBaseSize = new Size(7, 30);
+			this.BackColor = Color.FromArgb(192, 255, 255);
+			this.ClientSize = new Size(594, 374);
 			string[] aLabel = { "เลขที่อ้างอิง", "วันที่ส่ง", "รายการ", "จำนวนเงิน", "หน่วยงาน", "เหตุผลที่คืน", "ผู้คืน" };
 			this.aText = new TextBox[5];
 			this.txt_remark = new TextBox();
@@ -111,14 +115,13 @@ namespace JaltaLin
 			this.bt_cancel.Click += new EventHandler(this.bt_cancel_Click);
 			this.Controls.Add(this.bt_ok);
 			this.Controls.Add(this.bt_cancel);
-			this.BackColor = Color.FromArgb(192, 255, 255);
-			this.ClientSize = new Size(594, 374);
 			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "FormVCPay2_Req_Rej";
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "คืน ฎีกา";
+			this.ResumeLayout(false);
 		}
 	}
 }

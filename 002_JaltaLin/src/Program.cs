@@ -63,20 +63,19 @@ namespace JaltaLin
 					fAdvanceItem.LoadDatas("");
 					return fAdvanceItem;
 				case "FormChequeList1":
-				{
-					FormChequeList1 f=new FormChequeList1();
-					f.setUserData(uid,uname,uright,udep,"");
-					return f;
-				}
+					FormChequeList1 fChequeList1=new FormChequeList1();
+					fChequeList1.setUserData(uid,uname,uright,udep,"");
+					return fChequeList1;
 				case "FormChequeOut2":
-				{
-					FormChequeOut2 f=new FormChequeOut2();
-					f.setUserData(uid,uname,uright,udep,"");
-					return f;
-				}
-				case "FormVCPaid1_Tax": return new FormVCPaid1_Tax();
-				case "Form_VCTax": return new Form_VCTax();
-				case "Form_Report_VCTax_R3A": return new Form_Report_VCTax_R3A();
+					FormChequeOut2 fChequeOut2=new FormChequeOut2();
+					fChequeOut2.setUserData(uid,uname,uright,udep,"");
+					return fChequeOut2;
+				case "FormVCPaid1_Tax":
+					return new FormVCPaid1_Tax();
+				case "Form_VCTax":
+					return new Form_VCTax();
+				case "Form_Report_VCTax_R3A":
+					return new Form_Report_VCTax_R3A();
 				case "Form_ActivityBAdd":
 					Form_ActivityBAdd fAdd=new Form_ActivityBAdd();
 					fAdd.SetBYear(LogonDatas.cBudgetYear);
