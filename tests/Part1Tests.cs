@@ -104,6 +104,20 @@ namespace Tests
             Assert.Equal(0m, Db.Value("select Ret1_Amount from mis.VCAdvance1_Head where Refer_No='R2'"));
             Assert.Equal("x", Db.Value("select Chk from mis.VCAdvance1_Return where Advance_No='A2'"));
             Assert.Equal(0m, Db.Value("select Ret1_Amount from mis.VCAdvance1_Head where Refer_No='R1'"));
+
+            // a delete that changes nothing (the rows are gone meanwhile) leaves nothing to run again
+            int nLeft = -1;
+            Ui.Run(() =>
+            {
+                FormVCAdvanceReturn1 f = Ui.Show(new FormVCAdvanceReturn1());
+                Grid(f).Rows[0].Selected = true;
+                Db.Exec("delete from mis.VCAdvance1_Head where Refer_No='R1'; delete from mis.VCAdvance1_Return where Refer_No='R1'");
+                Ui.Click(f, "btn_delete_Click");
+                nLeft = ((System.Collections.ArrayList)Ui.Field(f, "aSQL")).Count;
+                f.Close();
+            });
+            Assert.Contains("ไม่สามารถลบข้อมูลได้", Ui.aMessage);
+            Assert.Equal(0, nLeft);
         }
 
         static void SaveDeposit(Form_Payable2 f)
@@ -156,6 +170,29 @@ namespace Tests
             });
             Assert.Contains("จำนวนเงินไม่ถูกต้องครับ", Ui.aMessage);
             Assert.Equal("01/10/2569|15000.00", Db.Value("select Ret_Date||'|'||Ret_Amount::numeric(14,2) from mis.Payable2"));
+
+            // an edit by another user keeps the refund and who added the deposit
+            LogonDatas.cUserId = "0002";
+            Ui.Run(() =>
+            {
+                Form_Payable2_List f = Ui.Show(new Form_Payable2_List());
+                Ui.Click(f, "btn_edit_Click");
+                f.Close();
+            }, d => Ui.Click(d, "btn_Save_Click"));
+            Assert.Equal("0001|01/10/2569|15000.00|0001", Db.Value("select User_Add||'|'||Ret_Date||'|'||Ret_Amount::numeric(14,2)||'|'||User_Ret from mis.Payable2"));
+            LogonDatas.cUserId = "0001";
+
+            // a deposit with no refund amount stored opens for its refund
+            Db.Exec("insert into mis.Payable2 (Refer_No,Refer_Date,Amount,Due_Date,Chk) values ('X1','01/10/2568',500,'30/09/2569',' ')");
+            string cShown = "";
+            Ui.Run(() =>
+            {
+                Form_Payable2_Return f = Ui.Show(new Form_Payable2_Return());
+                f.SetDatas("X1", "01/10/2568", "", "", "", "", "500", "30/09/2569");
+                cShown = Ui.Control<TextBox>(f, "txt_Ret_Amount").Text;
+                f.Close();
+            });
+            Assert.Equal("0.00", cShown);
         }
 
         [Fact]

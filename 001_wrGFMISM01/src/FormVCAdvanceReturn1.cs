@@ -171,8 +171,8 @@ namespace wr_GFMISM01
                         this.aSQL.Add(cSQL);
                         if (this.aSQL.Count > 1)
                         {
-                            // Both updates go to SQLExecute together. The list is cleared and the
-                            // grid row removed only when the call reports more than zero.
+                            // Both updates go to SQLExecute together. The list is cleared either way,
+                            // and the grid row removed only when the call reports more than zero.
                             if (dB.SQLExecute(this.aSQL) > 0)
                             {
                                 MessageBox.Show(this, "ลบข้อมูลเรียบร้อยแล้ว", "การทำงาน", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -185,6 +185,7 @@ namespace wr_GFMISM01
                             else
                             {
                                 MessageBox.Show(this, "ไม่สามารถลบข้อมูลได้", "การทำงาน", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                this.aSQL.Clear();
                             }
                         }
                     }

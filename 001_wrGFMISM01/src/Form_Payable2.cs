@@ -98,12 +98,6 @@ namespace wr_GFMISM01
                     SQL.AddField("Item",txt_Item.Text.Trim());
                     SQL.AddField("Amount",double.Parse(txt_Amount.Text));
                     SQL.AddField("Due_Date",mtb_Due_Date.Text);
-                    SQL.AddField("User_Add",LogonDatas.cUserId);
-                    SQL.AddField("Ret_Date"," ");
-                    SQL.AddField("VC_No"," ");
-                    SQL.AddField("Ret_Amount",0d);
-                    SQL.AddField("User_Ret"," ");
-                    SQL.AddField("Remark"," ");
                     SQL.AddField("Chk"," ");
                     SQL.createUpdate("mis.Payable2","Refer_No ='"+txt_Refer_No.Text.Replace("'","''")+"'");
                     if(db.SQLExecuteRun(SQL.Serialization())>0)

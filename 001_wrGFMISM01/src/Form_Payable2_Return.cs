@@ -55,8 +55,10 @@ namespace wr_GFMISM01
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     // Reformats the stored refund with thousands separators, e.g. 12500 becomes
-                    // "12,500.00".
-                    txt_Ret_Amount.Text = double.Parse(ds.Tables[0].Rows[0]["Ret_Amount"].ToString()).ToString("#,##0.00");
+                    // "12,500.00"; no refund stored yet shows "0.00".
+                    double ret_amount;
+                    double.TryParse(ds.Tables[0].Rows[0]["Ret_Amount"].ToString(), out ret_amount);
+                    txt_Ret_Amount.Text = ret_amount.ToString("#,##0.00");
                     txt_VC_No.Text = ds.Tables[0].Rows[0]["VC_No"].ToString();
                     mtb_Ret_Date.Text = ds.Tables[0].Rows[0]["Ret_Date"].ToString();
                     rtb_Remark.Text = ds.Tables[0].Rows[0]["Remark"].ToString();
