@@ -91,9 +91,12 @@ namespace Tests
             }, d => Answer(d, 0));
             Assert.Equal("6700000123|P-01|นักวิชาการเงิน", cShown);
 
+            // an earlier payment marked cancelled stays as it was
+            Db.Exec("insert into mis.VCAdvance1_PaidB1 (Refer_No,Paid_No,Paid_Amount,Chk) values ('67000001','P-00',300,'X')");
             Pay("67000001", "5000");
-            Assert.Equal(1L, Db.Value("select count(*) from mis.VCAdvance1_PaidB1"));
-            Assert.Equal(5000m, Db.Value("select Paid_Amount from mis.VCAdvance1_PaidB1 where Refer_No='67000001'"));
+            Assert.Equal(1L, Db.Value("select count(*) from mis.VCAdvance1_PaidB1 where Chk<>'X'"));
+            Assert.Equal(5000m, Db.Value("select Paid_Amount from mis.VCAdvance1_PaidB1 where Refer_No='67000001' and Chk<>'X'"));
+            Assert.Equal("P-00|300", Db.Value("select Paid_No||'|'||Paid_Amount from mis.VCAdvance1_PaidB1 where Chk='X'"));
         }
 
         [Fact]
@@ -145,6 +148,19 @@ namespace Tests
             Assert.Contains("R6C1\t'2024-10-05\nR6C2\tย.1\nR6C3\tบร.B1\nR6C4\tคืนเงินสด", cReport);
             Assert.Contains("R7C1\t'2024-10-10\nR7C2\tย.1\nR7C3\tฎ.1/2568\nR7C4\tล้างเงินยืม", cReport);
             Assert.DoesNotContain("R8C", cReport);
+
+            // a missing template is told, and the screen stays usable
+            System.IO.File.Delete(@"C:\GrowAccount\Reports\AdvRep31.xls");
+            Ui.Run(() =>
+            {
+                Form f = Ui.Show(Program.CreateForm("FormReportAdvance31"));
+                Ui.Control<TextBox>(f, "txt_date1").Text = "01/10/2567";
+                Ui.Control<TextBox>(f, "txt_date2").Text = "31/10/2567";
+                Ui.Click(f, "bt_print_Click");
+                Assert.Equal(Cursors.Default, f.Cursor);
+                f.Close();
+            });
+            Assert.Contains(Ui.aMessage, m => m.Contains("AdvRep31.xls"));
         }
 
         [Fact]

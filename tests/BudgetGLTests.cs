@@ -143,6 +143,30 @@ namespace Tests
         }
 
         [Fact]
+        public void GLBookLine_ListsTheChoices_AndOkHandsBackTheChosenOnes()
+        {
+            Db.Exec("insert into mis.BudgetType values ('1','งบประมาณ','1'),('2','เงินนอกงบประมาณ','2')");
+            Db.Exec("insert into mis.Department values ('01001','กองคลัง'),('01002','กองช่าง')");
+            Db.Exec("insert into mis.FundCenter values ('70001','ศูนย์ต้นทุน 1')");
+            int nItems = 0;
+            ArrayList aLine = null;
+            Ui.Run(() =>
+            {
+                Form_GLBook1_Post f = new Form_GLBook1_Post();
+                f.setDatas("1101010101", "เงินสด", "รับเงิน", "100", "0", "1 งบประมาณ", "01001 กองคลัง", "70001 ศูนย์ต้นทุน 1");
+                Ui.Show(f);
+                ComboBox cbb = Ui.Control<ComboBox>(f, "Department");
+                nItems = Ui.Control<ComboBox>(f, "BudgetType").Items.Count * 100 + cbb.Items.Count * 10 + Ui.Control<ComboBox>(f, "FundCenter").Items.Count;
+                Assert.Equal(0, cbb.SelectedIndex);
+                cbb.SelectedIndex = 1;
+                Ui.Click(f, "cmdOk_Click");
+                aLine = f.getDatas();
+            });
+            Assert.Equal(221, nItems);
+            Assert.Equal("1 งบประมาณ|01002 กองช่าง|70001 ศูนย์ต้นทุน 1", aLine[5] + "|" + aLine[6] + "|" + aLine[7]);
+        }
+
+        [Fact]
         public void DayLoad_ReturnsThatDaysPaidVouchersAdvancesAndPayments_Only()
         {
             Db.Exec("insert into mis.Payment1 (Pay_Id,Acc_Name) values ('000001','เงินสด'),('100001','กรุงไทย')");

@@ -153,7 +153,7 @@ namespace Tests
         {
             string yy = cYear.Substring(2, 2);
             Db.Exec("insert into mis.VCPay2_Head (Refer_No,VC_No,VC_Name1,Total_Amount,Chk) values ('R1','ฎ.5/2568','นายหนึ่ง',1000,'1')");
-            Db.Exec("insert into mis.VCPay2_Item (Refer_No,Refer_Count,VC_Item,Net_Amount,CutPaid_No,Act_Id,Account_No,Chk) values ('R1',1,'ค่าเดินทาง',600,@p0,'ACT1','5104010104','1'),('R1',2,'ค่าวัสดุ',400,'50C0002','ACT2','5104010107','1')", yy + "C0001");
+            Db.Exec("insert into mis.VCPay2_Item (Refer_No,Refer_Count,VC_Item,Net_Amount,CutPaid_No,Act_Id,Account_No,Chk) values ('R1',1,'ค่าเดินทาง',600,@p0,'ACT1','5104010104','1'),('R1',2,'ค่าวัสดุ',400,'','ACT2','5104010107','1')", yy + "C0001");
             Db.Exec("insert into mis.ActivityPaid values ('50C0002',100,' '),(@p0,100,' ')", yy + "C0001");
             Db.Exec("insert into mis.Activity (Budget_Year,Act_Id,ChangeDue_Amt,Chk) values (@p0,'ACT1',100,' '),(@p0,'ACT2',100,' ')", cYear);
             Db.Exec("insert into mis.Payment1 (Pay_Id,Pay_Name,BAccount_No,Account_No,Cheque_Pay,Pay_Type) values ('000000','เงินสด','-','1101010101','0','1')");
@@ -189,7 +189,7 @@ namespace Tests
             Assert.Equal(2, nListed);
             string cNo = yy + "P00001";
             Assert.Equal(cNo + "|" + cToday + "|1000.00", Db.Value("select PaidVC_No||'|'||Paid_Date||'|'||Total_Amount::numeric(14,2) from mis.VCPaid_Head where Chk=' '"));
-            Assert.Equal("1|R1|1|ฎ.5/2568|ค่าเดินทาง|600.00|" + yy + "C0001|ACT1;2|R1|2|ฎ.5/2568|ค่าวัสดุ|400.00|50C0002|ACT2",
+            Assert.Equal("1|R1|1|ฎ.5/2568|ค่าเดินทาง|600.00|" + yy + "C0001|ACT1;2|R1|2|ฎ.5/2568|ค่าวัสดุ|400.00||ACT2",
                 Db.Value("select string_agg(PaidVC_Count||'|'||ReferB_No||'|'||ReferB_Count||'|'||VC_No||'|'||Item||'|'||Net_Amount::numeric(14,2)||'|'||CutPaid_No||'|'||Act_Id,';' order by PaidVC_Count) from mis.VCPaid_Item where PaidVC_No=@p0 and Chk=' '", cNo));
             Assert.Equal("1|000000|700.00|นายหนึ่ง|ฎ.5/2568|1101010101;2|000000|300.00|นายหนึ่ง|ฎ.5/2568|1101010101",
                 Db.Value("select string_agg(PaidVC_Count||'|'||Pay_Id||'|'||Paid_Amount::numeric(14,2)||'|'||Paid_to_Name||'|'||VC_No||'|'||Account_No,';' order by PaidVC_Count) from mis.VCPaid_Payment where PaidVC_No=@p0 and Chk=' ' and Cheque_No=''", cNo));

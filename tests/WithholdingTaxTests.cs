@@ -134,6 +134,7 @@ namespace Tests
                 Ui.Control<TextBox>(f, "txt_Tax_No").Text = "0105512345678";
                 Ui.Click(f, "btn_Tax_No_Click");
                 Ui.Click(f, "btn_Paid_Date_Click");
+                Ui.Control<TextBox>(f, "txt_Paid_Amount").Text = "";
                 MonthCalendar cal = Ui.Control<MonthCalendar>(f, "monthCalendar1");
                 cal.SetDate(new DateTime(2024, 3, 5));
                 f.GetType().GetMethod("monthCalendar1_DateSelected", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -163,6 +164,7 @@ namespace Tests
             Supplier("3100100123456", "นาย ข ใจดี", "1");
             Supplier("3100100999999", "นาย ค ใจดี", "1");
             string cOne = "", cPicked = "";
+            bool bChosen = false;
             Ui.Run(() =>
             {
                 Form f = Ui.Show(JaltaLin.Program.CreateForm("Form_VCTax"));
@@ -179,7 +181,9 @@ namespace Tests
                 Assert.Equal(2, lb.Items.Count);
                 lb.SelectedIndex = lb.FindString("3100100999999");
                 Ui.Click(d, "btn_Ok_Click");
+                bChosen = ((frm_find_supp)d).getChk();
             });
+            Assert.True(bChosen);
             Assert.Equal("0105512345678|บริษัท ก จำกัด|True", cOne);
             Assert.Equal("3100100999999|1 ถนนหนึ่ง|True", cPicked);
         }
@@ -194,12 +198,19 @@ namespace Tests
                     + "values (@p0,@p1,1,@p2,@p3,'ที่อยู่',@p4,@p5,@p6,0,@p7,'0001',' ')",
                     "T" + i, "R" + i, "310010012345" + i, "นาย " + i, "1", "1" + i + "/03/2567", 1000m * i, 10m * i);
             }
-            // outside the report: another month, a juristic person, a void
+            // outside the report: another month, a juristic person, a void, seven payees whose payment is void or missing
+            for (int i = 1; i <= 7; i++)
+            {
+                Db.Exec("insert into mis.VCTax_Head (TaxVC_No,ReferB_No,Tax_No,ItemType_Id,Paid_Date,Paid_Amount,Paid_VAT,Paid_Tax,User_Id,Chk) values (@p0,@p1,@p2,'1','15/03/2567',500,0,5,'0001',' ')",
+                    "V" + i, i % 2 == 0 ? "RX" : "R0", "390010012345" + i);
+            }
+            Db.Exec("insert into mis.VCPay2_Head (Refer_No,Chk) values ('RX','X')");
             Db.Exec("insert into mis.VCTax_Head (TaxVC_No,ReferB_No,Tax_No,ItemType_Id,Paid_Date,Paid_Amount,Paid_VAT,Paid_Tax,User_Id,Chk) values "
                 + "('T9','R1','3100100123459','1','01/04/2567',500,0,5,'0001',' '),('T10','R1','0105512345678','2','15/03/2567',500,0,5,'0001',' '),('T11','R1','3100100123451','1','15/03/2567',500,0,5,'0001','X')");
             Ui.Run(() =>
             {
                 Form f = Ui.Show(JaltaLin.Program.CreateForm("Form_Report_VCTax_R3A"));
+                Ui.Click(f, "bt_print_Click");
                 Ui.Control<TextBox>(f, "txt_date1").Text = "01/03/2567";
                 Ui.Control<TextBox>(f, "txt_date2").Text = "31/03/2567";
                 Ui.Click(f, "bt_print_Click");
@@ -207,6 +218,7 @@ namespace Tests
             });
             string cPage1 = Ui.Report(cReports + "VCTax3a_p1.doc").Replace("\r", "");
             string cPage2 = Ui.Report(cReports + "VCTax3a_p2.doc").Replace("\r", "");
+            Assert.Equal("รูปแบบวันที่ไม่ถูกต้อง", Ui.aMessage[0]);
             Assert.False(File.Exists(cReports + "VCTax3a_p3.doc.txt"));
             Assert.Contains("แผ่นที่ 1 ในจำนวน 2 แผ่น", cPage1);
             Assert.Contains("แผ่นที่ 2 ในจำนวน 2 แผ่น", cPage2);

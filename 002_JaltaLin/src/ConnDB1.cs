@@ -18,7 +18,7 @@ namespace JaltaLin
             oConn = new SqlConnection();
             try
             {
-                oConn.ConnectionString = "Data Source=db.example;User ID=Finance_user;password=<password>;Initial Catalog=MIS1";
+                oConn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["MIS1"].ConnectionString;
                 oConn.Open();
             }
             catch

@@ -166,7 +166,7 @@ namespace JaltaLin
 				}
 				oConn1.Close();
 			}
-			catch { }
+			catch { oConn1.Close(); }
 			return nResult;
 		}
 
@@ -190,7 +190,11 @@ namespace JaltaLin
 						nNew = Int32.Parse(oDS1.Tables[0].Rows[0][oDatas.nFieldRun].ToString().Trim());
 					}
 				}
-				catch {}
+				catch
+				{
+					// Without the counter no number is given, and nothing is written.
+					if (oDatas.cRunSelect.Length > 0) { oConn1.Close(); return nResult; }
+				}
 				oComm = new SqlCommand ();
 				myTransaction = oConn1.BeginTransaction();
 				oComm.Connection = oConn1;
@@ -234,7 +238,7 @@ namespace JaltaLin
 				}
 				oConn1.Close();
 			}
-			catch { }
+			catch { oConn1.Close(); }
 			return nResult;
 		}
 
@@ -261,7 +265,11 @@ namespace JaltaLin
 						nNew = Int32.Parse(oDS1.Tables[0].Rows[0][oDatas.nFieldRun].ToString().Trim());
 					}
 				}
-				catch {}
+				catch
+				{
+					// Without the counter no number is given, and nothing is written.
+					if (oDatas.cRunSelect.Length > 0) { oConn1.Close(); return oResult; }
+				}
 				oComm = new SqlCommand ();
 				myTransaction = oConn1.BeginTransaction();
 				oComm.Connection = oConn1;
@@ -307,7 +315,7 @@ namespace JaltaLin
 				}
 				oConn1.Close();
 			}
-			catch { }
+			catch { oConn1.Close(); }
 			return oResult;
 		}
 

@@ -432,11 +432,11 @@ namespace JaltaLin
 				
 
 				Naga_OfficeLib1.Naga_File nFile = new Naga_OfficeLib1.Naga_File();
-				// The report is written into a copy of the template, which is overwritten each
-				// time, so the template itself stays unchanged.
-				nFile.CopyFile(fileNameSource, fileNameCopy, true);
 
 				try {
+					// The report is written into a copy of the template, which is overwritten each
+					// time, so the template itself stays unchanged.
+					nFile.CopyFile(fileNameSource, fileNameCopy, true);
 
 					Excel.Workbook oWB = oXL.Workbooks.Open(fileNameCopy, 
 						oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, 
@@ -489,16 +489,18 @@ namespace JaltaLin
 						oSheet.Cells[iNo+3,7] = dRunBalance;
 					
 					}
-					catch {
+					catch (Exception ex) {
+						MessageBox.Show(this, ex.Message);
 					}
 
-					// Excel is only made visible when the workbook opened; if opening fails, the
-					// error is swallowed and the hidden Excel instance stays running.
+					// Excel is only made visible when the workbook opened; if copying or opening
+					// fails, the error is shown and the hidden Excel instance is closed.
 					oXL.Visible = true;
 
 				}
-				catch {
-
+				catch (Exception ex) {
+					MessageBox.Show(this, ex.Message);
+					oXL.Quit();
 				}
 
 				this.Cursor = Cursors.Default;

@@ -375,6 +375,7 @@ namespace JaltaLin
 					}
 					f.ShowDialog(this);
 					string r = f.getValues();
+					f.Dispose();
 					// An empty result, such as a closed dialog, keeps the current payer.
 					if(r.Length >0) {
 						txt_actor2.Text = r.Trim();

@@ -505,11 +505,11 @@ namespace JaltaLin
 				oXL.Visible = false;
 				wr_Lib1.ThaiFunction.ThaiDate pDate = new wr_Lib1.ThaiFunction.ThaiDate();
 
-				// The template is copied over the output file each time, so the template itself is
-				// never altered. The filled copy is left open in a visible Excel window.
-				new Naga_OfficeLib1.Naga_File().CopyFile(cTempFile, cOutFile, true);
 				try 
 				{
+					// The template is copied over the output file each time, so the template itself
+					// is never altered. The filled copy is left open in a visible Excel window.
+					new Naga_OfficeLib1.Naga_File().CopyFile(cTempFile, cOutFile, true);
 					Excel.Workbook oWB = oXL.Workbooks.Open(cOutFile, Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,
 						Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing);
 					Excel.Worksheet oSheetT = (Excel.Worksheet)oWB.Sheets["Sheet1"];
@@ -583,13 +583,16 @@ namespace JaltaLin
 						oSheetT.Cells[rcnt+4,3] = " *** รวมเป็นเงินทั้งสิ้น ***";
 						oSheetT.Cells[rcnt+4,4] = sumT;
 					}
-					catch
+					catch (Exception ex)
 					{
+						MessageBox.Show(this, ex.Message);
 					}
 					oXL.Visible = true;
 				}
-				catch
+				catch (Exception ex)
 				{
+					MessageBox.Show(this, ex.Message);
+					oXL.Quit();
 				}
 				this.Cursor = Cursors.Default;
 			}

@@ -94,12 +94,11 @@ order by Return_Date,Advance_No ";
 
                     string pReport1 = @"C:\GrowAccount\Reports\AdvRep31_p.xls";
                     string qReport1 = @"C:\GrowAccount\Reports\AdvRep31.xls";
-                    // The template is copied over the working file each run, so every report
-                    // starts from a clean sheet; the copy throws if the template is missing or the
-                    // old copy is still open.
-                    File.Copy(qReport1, pReport1, true);
-
                     try {
+                        // The template is copied over the working file each run, so every report
+                        // starts from a clean sheet; the copy throws if the template is missing or
+                        // the old copy is still open.
+                        File.Copy(qReport1, pReport1, true);
                         Excel.Workbook workbook1 = xls1.Workbooks.Open(pReport1);
                         Excel.Worksheet worksheet1 = (Excel.Worksheet)workbook1.Sheets["Sheet1"];
                         try {
@@ -132,12 +131,16 @@ order by Return_Date,Advance_No ";
                                 worksheet1.Cells[i1, 6] = ds1.Tables[0].Rows[row1]["Return_Amount"].ToString().Trim();
                                 i1++;
                             }
-                        } catch { 
+                        } catch (Exception ex) {
+                            MessageBox.Show(this, ex.Message);
                         }
                         // Excel was hidden while filling so the user only sees the finished
                         // report; it is left open for them to view or print.
                         xls1.Visible = true;
-                    } catch { }
+                    } catch (Exception ex) {
+                        MessageBox.Show(this, ex.Message);
+                        xls1.Quit();
+                    }
                     this.Cursor = Cursors.Default;
                 } else {
                     MessageBox.Show(this, "ไม่มีข้อมูล!");

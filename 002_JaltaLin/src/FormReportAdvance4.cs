@@ -522,12 +522,12 @@ namespace JaltaLin
 				strFileName2 = @"C:\GrowAccount\Reports\AdvList5.xls";
 
 				Naga_File nf=new Naga_File();
-				// The blank template is copied over the working file each time, so every print
-				// starts clean and the template itself is never changed.
-				nf.CopyFile(strFileName2,strFileName,true);
 
 				try
 				{
+					// The blank template is copied over the working file each time, so every print
+					// starts clean and the template itself is never changed.
+					nf.CopyFile(strFileName2,strFileName,true);
 					Excel.Workbook oWB;
 					Excel.Worksheet oSheet;
 		
@@ -584,10 +584,13 @@ namespace JaltaLin
 					}
 					
 					// The workbook is only shown and is never saved or closed, so the user prints
-					// or saves it from Excel. Errors while opening the file are swallowed.
+					// or saves it from Excel. Errors while copying or opening the file are shown,
+					// and Excel is closed.
 					oXL.Visible=true;
-				}catch
+				}catch(Exception ex)
 				{
+					MessageBox.Show(this,ex.Message);
+					oXL.Quit();
 				}
 				this.Cursor=Cursors.Default;
 			}

@@ -378,9 +378,9 @@ namespace JaltaLin
 				else
 				{
 
-					// The update matches on Refer_No alone and does not filter on chk like the
-					// existence check above.
-					gen.createUpdate("mis.VCAdvance1_PaidB1","Refer_No='"+this.txt_refer_no.Text.Trim().Replace("'","''")+"'");
+					// The update leaves rows marked 'x' or 'X' alone, as the existence check above
+					// does.
+					gen.createUpdate("mis.VCAdvance1_PaidB1","Refer_No='"+this.txt_refer_no.Text.Trim().Replace("'","''")+"' and chk not in ('x','X')");
 				}
 
 

@@ -486,8 +486,8 @@ namespace JaltaLin
 				if (sArray.Length >= 6)
 				{
 					// The row is found by index in cData, so cData must stay unchanged while the
-					// dialog is open.
-					int n = int.Parse(sArray[5].Trim());
+					// dialog is open. The index is the last field, after any comma in a name.
+					int n = int.Parse(sArray[sArray.Length - 1].Trim());
 					//
 					int nCount = listView1.Items.Count + 1;
 					ListViewItem cItem = new ListViewItem(nCount.ToString("0"));

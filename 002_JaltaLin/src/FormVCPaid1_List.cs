@@ -284,13 +284,13 @@ namespace JaltaLin
 				string cKey = SqlText(cId);
 				// The ORDER BY keeps the part of VC_No up to the dot and left-pads the part after
 				// it to 9 characters. This sorts numerically, so "A.12" comes after "A.9".
-				ds1 = dbc1.DataSetSelect("select PaidVC_No,PaidVC_Count,Paid_Date,VC_No,item,Net_Amount,CutPaid_No from mis.v_VCPaid_Item where chk in (' ','0') and (Paid_Date='" + cKey + "' or VC_No like '%" + cKey + "%'  or Item like '%" + cKey + "%' or CutPaid_No='" + cKey + "' or PaidVC_No='" + cKey + "') order by left(VC_No,charindex('.',VC_No))+right('00000'+substring(VC_No,charindex('.',VC_No)+1,len(VC_No)),9)");
+				ds1 = dbc1.DataSetSelect("select PaidVC_No,PaidVC_Count,Paid_Date,VC_No,item,Net_Amount,CutPaid_No from mis.v_VCPaid_Item where chk in (' ','0') and (Paid_Date='" + cKey + "' or VC_No like '%" + cKey + "%'  or Item like '%" + cKey + "%' or CutPaid_No='" + cKey + "' or PaidVC_No='" + cKey + "') order by left(VC_No,charindex('.',VC_No))+right('000000000'+substring(VC_No,charindex('.',VC_No)+1,len(VC_No)),9)");
 			}
 			else
 			{
 				// Paid_Date is stored as dd/mm/yyyy. Positions 7-10, 4-5 and 1-2 rebuild it as
 				// yyyymmdd so a plain string comparison orders the dates.
-				ds1 = dbc1.DataSetSelect("select PaidVC_No,PaidVC_Count,Paid_Date,VC_No,item,Net_Amount,CutPaid_No from mis.v_VCPaid_Item where chk in (' ','0') and (substring(Paid_Date,7,4)+substring(Paid_Date,4,2)+substring(Paid_Date,1,2)>'" + d_10s + "') order by left(VC_No,charindex('.',VC_No))+right('00000'+substring(VC_No,charindex('.',VC_No)+1,len(VC_No)),9)");
+				ds1 = dbc1.DataSetSelect("select PaidVC_No,PaidVC_Count,Paid_Date,VC_No,item,Net_Amount,CutPaid_No from mis.v_VCPaid_Item where chk in (' ','0') and (substring(Paid_Date,7,4)+substring(Paid_Date,4,2)+substring(Paid_Date,1,2)>'" + d_10s + "') order by left(VC_No,charindex('.',VC_No))+right('000000000'+substring(VC_No,charindex('.',VC_No)+1,len(VC_No)),9)");
 			}
 			try
 			{
@@ -394,7 +394,7 @@ namespace JaltaLin
 							// two digits of the current budget year. Only vouchers cut in the
 							// current year reverse their activity actual and change-due amounts,
 							// by that row's Net_Amount.
-							if(ds1.Tables[0].Rows[row]["CutPaid_No"].ToString().Trim().Substring(0,2).Equals(new ProjectPublicDatas().getBudgetYear().Substring(2,2)))
+							if(ds1.Tables[0].Rows[row]["CutPaid_No"].ToString().Trim().StartsWith(new ProjectPublicDatas().getBudgetYear().Substring(2,2)))
 							{
 								gs.AddStatement("update mis.ActivityPaid set Actual_Amt=Actual_Amt-" + net_amount.ToString("0.00") + ",Chk='P'  where CutPaid_No='" + SqlText(ds1.Tables[0].Rows[row]["CutPaid_No"].ToString().Trim())  + "'");
 								gs.AddStatement("update mis.Activity set ChangeDue_Amt=ChangeDue_Amt-" + net_amount.ToString("0.00") + " where Act_Id='" + SqlText(ds1.Tables[0].Rows[row]["Act_Id"].ToString().Trim())  + "'");

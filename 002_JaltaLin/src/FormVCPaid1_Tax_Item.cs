@@ -724,7 +724,7 @@ namespace JaltaLin
 			// Lists paid vouchers that carry withholding tax but have no certificate yet in either
 			// certificate table, or whose certificate is marked 'X'. Only references whose first
 			// two characters are not below the last two digits of the budget year are included.
-			ds = xConn.DataSetSelect("select a.Refer_No,a.Refer_Count,a.Refer_Date,a.VC_No,a.VC_Date,a.Supp_Id,a.Supp_Name,a.VC_Amount2,VAT_Amount,Tax_Amount,a.VC_Item,a.Late_Amount from mis.v_VCPay2_Item a left outer join mis.VCTax_Head b on (a.Refer_No=b.ReferB_No and a.Refer_Count=b.ReferB_Count) left join mis.VCTax_Head_Add c on (a.Refer_No=c.ReferB_No and a.Refer_Count=c.ReferB_Count) where a.Tax_Amount>0 and (b.TaxVC_No is null or b.Chk='X') and (c.TaxVC_No is null or  b.Chk='X') and left(a.Refer_No,2)>='" + new ProjectPublicDatas().getBudgetYear().Substring(2,2) + "' order by a.VC_No");
+			ds = xConn.DataSetSelect("select a.Refer_No,a.Refer_Count,a.Refer_Date,a.VC_No,a.VC_Date,a.Supp_Id,a.Supp_Name,a.VC_Amount2,VAT_Amount,Tax_Amount,a.VC_Item,a.Late_Amount from mis.v_VCPay2_Item a left outer join mis.VCTax_Head b on (a.Refer_No=b.ReferB_No and a.Refer_Count=b.ReferB_Count) left join mis.VCTax_Head_Add c on (a.Refer_No=c.ReferB_No and a.Refer_Count=c.ReferB_Count) left join mis.VCTax_Head d on c.TaxVC_No=d.TaxVC_No where a.Tax_Amount>0 and (b.TaxVC_No is null or b.Chk='X') and (c.TaxVC_No is null or d.Chk='X') and left(a.Refer_No,2)>='" + new ProjectPublicDatas().getBudgetYear().Substring(2,2) + "' order by a.VC_No");
 			if(wr_CheckDataSet.HaveDatas(ds)) {
 				FormFind1 xForm = new FormFind1();
 				for(int jj=0;jj<ds.Tables[0].Rows.Count;jj++) {
@@ -764,7 +764,7 @@ namespace JaltaLin
 					// Fills name, address and type from the newest earlier certificate for the
 					// same tax number. The supplier master below is read after it, so it wins
 					// whenever it has a row.
-					ds = xConn.DataSetSelect("select * from mis.VCTax_Head where tax_no='" + txt_Tax_No.Text.Trim().Replace("'","''") + "' ");
+					ds = xConn.DataSetSelect("select * from mis.VCTax_Head where tax_no='" + txt_Tax_No.Text.Trim().Replace("'","''") + "' order by TaxVC_No");
 					if(wr_CheckDataSet.HaveDatas(ds)) {
 						// The last row is taken as the most recent earlier certificate.
 						xp = ds.Tables[0].Rows.Count - 1;
@@ -1287,7 +1287,7 @@ namespace JaltaLin
 				// Same filters as the first lookup, further limited to this supplier's tax number.
 				// The query excludes the voucher already loaded, matched on Refer_No joined to its
 				// count with no separator (for example "6701234" and 2 give "67012342").
-				ds = xConn.DataSetSelect("select a.Refer_No,a.Refer_Count,a.Refer_Date,a.VC_No,a.VC_Date,a.Supp_Id,a.Supp_Name,a.VC_Amount2,VAT_Amount,Tax_Amount,a.VC_Item,a.Late_Amount from mis.v_VCPay2_Item a left outer join mis.VCTax_Head b on (a.Refer_No=b.ReferB_No and a.Refer_Count=b.ReferB_Count) left join mis.VCTax_Head_Add c on (a.Refer_No=c.ReferB_No and a.Refer_Count=c.ReferB_Count) where a.Tax_Amount>0 and (b.TaxVC_No is null or b.Chk='X') and (c.TaxVC_No is null or  b.Chk='X') and left(a.Refer_No,2)>='" + new ProjectPublicDatas().getBudgetYear().Substring(2,2) + "' and a.Supp_Id='" + txt_Tax_No.Text.Trim().Replace("'","''") + "' and (a.Refer_No+ltrim(str(a.Refer_Count)))<>'"+(cReferBNo+cReferBCount.ToString("0").Trim()).Replace("'","''")+"'  order by a.VC_No");
+				ds = xConn.DataSetSelect("select a.Refer_No,a.Refer_Count,a.Refer_Date,a.VC_No,a.VC_Date,a.Supp_Id,a.Supp_Name,a.VC_Amount2,VAT_Amount,Tax_Amount,a.VC_Item,a.Late_Amount from mis.v_VCPay2_Item a left outer join mis.VCTax_Head b on (a.Refer_No=b.ReferB_No and a.Refer_Count=b.ReferB_Count) left join mis.VCTax_Head_Add c on (a.Refer_No=c.ReferB_No and a.Refer_Count=c.ReferB_Count) left join mis.VCTax_Head d on c.TaxVC_No=d.TaxVC_No where a.Tax_Amount>0 and (b.TaxVC_No is null or b.Chk='X') and (c.TaxVC_No is null or d.Chk='X') and left(a.Refer_No,2)>='" + new ProjectPublicDatas().getBudgetYear().Substring(2,2) + "' and a.Supp_Id='" + txt_Tax_No.Text.Trim().Replace("'","''") + "' and (a.Refer_No+ltrim(str(a.Refer_Count)))<>'"+(cReferBNo+cReferBCount.ToString("0").Trim()).Replace("'","''")+"'  order by a.VC_No");
 				if(wr_CheckDataSet.HaveDatas(ds)) {
 					FormFind1 xForm = new FormFind1();
 					for(int jj=0;jj<ds.Tables[0].Rows.Count;jj++) {
@@ -1314,9 +1314,10 @@ namespace JaltaLin
 						aReferBNo.Add(ds.Tables[0].Rows[xp]["Refer_No"].ToString());
 						aReferBCount.Add(new Val(ds.Tables[0].Rows[xp]["Refer_Count"].ToString()).getInt());
 
-						// The income amount grows by the added voucher's amount less its VAT. For
-						// example, 1,000.00 + (535.00 − 35.00) = 1,500.00.
-						double xDue = new Val(txt_due_amount.Text).getDouble() + new Val(ds.Tables[0].Rows[xp]["VC_Amount2"].ToString()).getDouble() - new Val(ds.Tables[0].Rows[xp]["VAT_Amount"].ToString()).getDouble();
+						// The income amount is the new total less the new VAT, so it grows by the
+						// added voucher's amount less its VAT. For example, 1,605.00 − 105.00 =
+						// 1,500.00.
+						double xDue = new Val(txt_Paid_Amount.Text).getDouble() - new Val(txt_Paid_VAT.Text).getDouble();
 						txt_due_amount.Text = new Val(xDue.ToString("0.00")).getDoubleString();
 
 					}

@@ -361,6 +361,7 @@ namespace JaltaLin
 				obForm.Text="บันทึกรายการขอเบิกงบกลาง";
 			}
 			obForm.ShowDialog(this);
+			obForm.Dispose();
 			// Reloads without a key after the dialog closes, so any earlier search filter is
 			// dropped.
 			LoadDatas("");
@@ -376,6 +377,7 @@ namespace JaltaLin
 				// The editor loads by the Refer_No in the first column of the first selected row.
 				obForm.LoadDatas(listView1.SelectedItems[0].SubItems[0].Text.Trim());
 				obForm.ShowDialog(this);
+				obForm.Dispose();
 				LoadDatas("");
 			}
 		}
@@ -386,6 +388,7 @@ namespace JaltaLin
 			{
 				FormComfirmBox ff =new FormComfirmBox("ท่านต้องการลบข้อมูล หรือ ไม่?");
 				ff.ShowDialog(this);
+				ff.Dispose();
 				if(!ff.getValue())
 				{
 					return;

@@ -429,12 +429,14 @@ namespace JaltaLin
                  {
                      if (ds.Tables[0].Rows.Count > 0)
                      {
-                         // The server time is read from the string form of getdate(). The first
-                         // ten characters are taken as the date and five characters from position
-                         // 11, after the separator, as the time. If the query
+                         // The server time is written as yyyy-MM-dd HH:mm with the invariant
+                         // culture (text from the server stays as it is). The first ten characters
+                         // are taken as the date and five characters from position 11, after the
+                         // separator, as the time. If the query
                          // returns no row, the local Thai date and "00:00" are kept.
-                         cDate = new wr_Lib1.ThaiFunction.ThaiDate().ConvertSqlToThai(ds.Tables[0].Rows[0][0].ToString().Trim().Substring(0,10));
-                         cTime = ds.Tables[0].Rows[0][0].ToString().Trim().Substring(11,5);
+                         string cNow = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm}", ds.Tables[0].Rows[0][0]);
+                         cDate = new wr_Lib1.ThaiFunction.ThaiDate().ConvertSqlToThai(cNow.Trim().Substring(0,10));
+                         cTime = cNow.Trim().Substring(11,5);
                      }
                  }
                wr_GenSQLStatement gen = new  wr_GenSQLStatement();
@@ -474,7 +476,7 @@ namespace JaltaLin
              // Printing covers every voucher received on the typed date, excluding the listed Chk
              // codes. The date must match the stored Post_Date text exactly.
              System.Data.DataSet ds = db1.DataSetSelect("select * from mis.VCPay2_Req where  (Chk not in ('x','X',' ','0')) and Post_Date='"+cDate.Replace("'", "''")+"' order by Req_No,ReferB_No");
-             if (ds.Tables.Count > 0)
+             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
              {
                  if (ds.Tables[0].Rows.Count > 0)
                  {
@@ -493,15 +495,15 @@ namespace JaltaLin
                          cFilename = @"C:\GrowAccount\Reports\VCReq1_p.xls";
                          tFilename = @"C:\GrowAccount\Reports\VCReq1.xls";
                          Naga_OfficeLib1.Naga_File nf = new Naga_OfficeLib1.Naga_File();
-                         // The blank template is copied over the working file each time, so the
-                         // template itself is never written to.
-                         nf.CopyFile(tFilename,cFilename,true);
                          
 
                          try
                          {
-                             // Any failure opening the workbook is swallowed, and Excel is still
-                             // made visible afterwards.
+                             // The blank template is copied over the working file each time, so the
+                             // template itself is never written to.
+                             nf.CopyFile(tFilename,cFilename,true);
+                             // Any failure copying or opening the workbook is shown, and Excel is
+                             // still made visible afterwards.
                              Excel.Workbook workbook = excel.Workbooks.Open(cFilename,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing);
                              Excel.Worksheet myWorkSheet=(Excel.Worksheet) workbook.Sheets["Sheet1"];
                              try
@@ -559,9 +561,9 @@ namespace JaltaLin
 
                          
                          }
-                         catch
+                         catch (Exception ex)
                          {
-
+                             System.Windows.Forms.MessageBox.Show(this,ex.Message);
                          }
  
                          // Excel is shown to the user with the filled sheet and left open. The
@@ -613,8 +615,9 @@ namespace JaltaLin
                                      // vouchers received: the first ten characters give the date
                                      // and five from position 11 give the time, with the local
                                      // date and "00:00" kept if no row comes back.
-                                     cDate = new wr_Lib1.ThaiFunction.ThaiDate().ConvertSqlToThai(ds.Tables[0].Rows[0][0].ToString().Trim().Substring(0,10));
-                                     cTime = ds.Tables[0].Rows[0][0].ToString().Trim().Substring(11,5);
+                                     string cNow = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm}", ds.Tables[0].Rows[0][0]);
+                                     cDate = new wr_Lib1.ThaiFunction.ThaiDate().ConvertSqlToThai(cNow.Trim().Substring(0,10));
+                                     cTime = cNow.Trim().Substring(11,5);
                                  }
                              }
                              wr_GenSQLStatement gen = new  wr_GenSQLStatement();

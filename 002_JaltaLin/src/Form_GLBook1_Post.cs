@@ -327,12 +327,16 @@ namespace JaltaLin
 		}
 		private void Form_GLBook1_Post_Load(object sender, System.EventArgs e)
 		{
-			// Assumes setDatas has already filled at least five slots.
+			// Assumes setDatas has already filled the eight slots.
+			Load_Datas();
 			AccountNo.Text = aDataSet[0].ToString();
 			AccountName.Text = aDataSet[1].ToString();
 			Item.Text = aDataSet[2].ToString();
 			DrAmount.Text = aDataSet[3].ToString();
 			CrAmount.Text = aDataSet[4].ToString();
+			BudgetType.Text = aDataSet[5].ToString();
+			Department.Text = aDataSet[6].ToString();
+			FundCenter.Text = aDataSet[7].ToString();
 			// Runs once after loading, so a line that arrives with an amount already opens with
 			// the opposite box locked.
 			Lock_Dr_Cr();
@@ -369,10 +373,6 @@ namespace JaltaLin
 			}
 		}
 
-		/// <summary>
-		/// Slots 5 to 7 are blanked rather than read from the combo boxes, so the budget type,
-		/// department and fund center sent in are not returned.
-		/// </summary>
 		private void cmdOk_Click(object sender, System.EventArgs e)
 		{
 			if(checkDatas() == true)
@@ -382,9 +382,9 @@ namespace JaltaLin
 				aDataSet[2] = Item.Text;
 				aDataSet[3] = DrAmount.Text;
 				aDataSet[4] = CrAmount.Text;
-				aDataSet[5] = "";
-				aDataSet[6] = "";
-				aDataSet[7] = "";
+				aDataSet[5] = BudgetType.Text;
+				aDataSet[6] = Department.Text;
+				aDataSet[7] = FundCenter.Text;
 
 				this.Close();
 			}

@@ -53,11 +53,11 @@ namespace JaltaLin
 		{
 			DB_MIS1 connMISdb = new DB_MIS1();
 			
-			string xdate1 = this.txt_date1.Text.Trim();
-			string xdate2 = this.txt_date2.Text.Trim();
+			string xdate1 = this.txt_date1.Text.Trim().PadRight(10);
+			string xdate2 = this.txt_date2.Text.Trim().PadRight(10);
 			// Input is dd/mm/yyyy; rearranged to yyyy-mm-dd so the SQL string comparison orders
-			// dates correctly. A text shorter than 10 characters throws here before the regex
-			// check runs.
+			// dates correctly. A text shorter than 10 characters is padded with spaces, so it
+			// fails the regex check.
 			xdate1 = xdate1.Substring(6,4) +"-"+ xdate1.Substring(3,2) +"-"+ xdate1.Substring(0,2);
 			xdate2 = xdate2.Substring(6,4) +"-"+ xdate2.Substring(3,2) +"-"+ xdate2.Substring(0,2);
 			
@@ -97,6 +97,8 @@ namespace JaltaLin
 			sqlP += "(substring(Paid_Date,7,4)+'-'+substring(Paid_Date,4,2)+'-'+substring(Paid_Date,1,2))>='"+ xdate1 +"' ";
 			sqlP += "and (substring(Paid_Date,7,4)+'-'+substring(Paid_Date,4,2)+'-'+substring(Paid_Date,1,2))<='"+ xdate2 +"') ";
 			sqlP += ") a ";
+			// The same payment join as the detail query, so that only printed rows are counted.
+			sqlP += " left join mis.VCPay2_Head b on a.ReferB_No = b.Refer_No where b.chk not in ('x','X') ";
 			sqlP += " group by ";
 			sqlP += " a.Tax_No ) a ) a ";
 

@@ -206,22 +206,22 @@ namespace JaltaLin
         }
         private void SumVat()
         {
-            if (double.Parse(txt_Paid_Amount.Text) >= 0)
+            if (new Val(txt_Paid_Amount.Text).getDouble() >= 0)
             {
                 // Backs the VAT out of a VAT-inclusive amount at 7%, so the gross is 107 parts.
                 // For example, 1,070.00 gives VAT 70.00 and 1,000.00 due.
-                double vat = (double.Parse(txt_Paid_Amount.Text) * 7) / 107;
-                double dAmount = double.Parse(txt_Paid_Amount.Text) - vat;
-                // The "#,###.##" format has no fixed zero digits, so 0.5 shows as ".5" and a whole
-                // number shows without decimals.
-                txt_Paid_Vat.Text = vat.ToString("#,###.##");
-                txt_Due_Amount.Text = dAmount.ToString("#,###.##");
+                double vat = (new Val(txt_Paid_Amount.Text).getDouble() * 7) / 107;
+                double dAmount = new Val(txt_Paid_Amount.Text).getDouble() - vat;
+                // The "#,##0.##" format has no fixed decimals, so 0.5 shows as "0.5", zero as "0"
+                // and a whole number shows without decimals.
+                txt_Paid_Vat.Text = vat.ToString("#,##0.##");
+                txt_Due_Amount.Text = dAmount.ToString("#,##0.##");
             }
         }
         private void Sum()
         {
-            double dAmount = (double.Parse(txt_Paid_Amount.Text) - double.Parse(txt_Paid_Vat.Text));
-            txt_Due_Amount.Text = dAmount.ToString("#,###.##");
+            double dAmount = (new Val(txt_Paid_Amount.Text).getDouble() - new Val(txt_Paid_Vat.Text).getDouble());
+            txt_Due_Amount.Text = dAmount.ToString("#,##0.##");
         }
 
         private void btn_Paid_Vat_Click(object sender, EventArgs e)
@@ -232,7 +232,7 @@ namespace JaltaLin
         private void txt_Paid_Vat_Validated(object sender, EventArgs e)
         {
             // Due is recomputed only for a non-negative VAT.
-            if (double.Parse(txt_Paid_Vat.Text) >= 0) { Sum(); }
+            if (new Val(txt_Paid_Vat.Text).getDouble() >= 0) { Sum(); }
         }
 
         private void txt_Paid_Amount_TextChanged(object sender, EventArgs e)
@@ -245,8 +245,8 @@ namespace JaltaLin
         {
             // The withholding is 1% of the amount net of VAT. For example, 1,000.00 due gives
             // 10.00 withheld.
-            double dTax = (double.Parse(txt_Due_Amount.Text) * 1) / 100.0;
-            txt_Paid_Tax.Text = dTax.ToString("#,###.##");
+            double dTax = (new Val(txt_Due_Amount.Text).getDouble() * 1) / 100.0;
+            txt_Paid_Tax.Text = dTax.ToString("#,##0.##");
         }
         private void btn_Paid_Tax_Click(object sender, EventArgs e)
         {

@@ -8,7 +8,7 @@ namespace JaltaLin
         {
             string ret = cNo;
 
-            if(cNo.Substring(0,1) == "ฎ")
+            if(cNo.Length > 0 && cNo.Substring(0,1) == "ฎ")
             {
                 int i1 = cNo.IndexOf(".");
                 int i2 = cNo.IndexOf("/");

@@ -62,10 +62,10 @@ namespace JaltaLin
             {
                 try
                 {
-                    StreamReader myFile;
-                    myFile = new StreamReader(cFile);
-                    cNo = myFile.ReadLine().Trim();
-                    myFile.Close();
+                    using (StreamReader myFile = new StreamReader(cFile))
+                    {
+                        cNo = myFile.ReadLine().Trim();
+                    }
                 }
                 catch { }
             }

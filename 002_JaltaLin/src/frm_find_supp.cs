@@ -65,6 +65,7 @@ namespace JaltaLin {
             try
             {
                 return_values = lv_result.SelectedItem.ToString().Split(new char[] { '~' });
+                chk = true;
             }
             catch
             {
@@ -81,6 +82,7 @@ namespace JaltaLin {
             try
             {
                 return_values = lv_result.SelectedItem.ToString().Split(new char[] { '~' });
+                chk = true;
             }
             catch
             {

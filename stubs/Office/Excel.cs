@@ -37,6 +37,12 @@ namespace Microsoft.Office.Interop.Excel
                 }
             }
         }
+
+        // Closes the workbooks unseen: nothing of them is written.
+        public void Quit()
+        {
+            Workbooks.aBooks.Clear();
+        }
     }
 
     public class Application : _Application
