@@ -4,7 +4,8 @@
 // named after its file with ".txt" appended ("C:\GrowAccount\Reports\x_p.xls" -> "C:\GrowAccount\Reports\x_p.xls.txt",
 // on Linux a file of that name in the working directory), overwritten each time it is written.
 // When it is written:
-//   Excel - when Application.Visible is set true, and after every change while it is visible.
+//   Excel - when Application.Visible is set true, and after every change while it is visible;
+//           after Application.Quit() nothing more is written.
 //   Word  - on Document.Save() and Document.PrintOut(), when Application.Visible is set true,
 //           and after every change while it is visible.
 // Excel text: for each sheet, in the order the program first reached it, a line "[<sheet name>]",
