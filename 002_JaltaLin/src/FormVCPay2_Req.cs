@@ -476,7 +476,7 @@ namespace JaltaLin
              // Printing covers every voucher received on the typed date, excluding the listed Chk
              // codes. The date must match the stored Post_Date text exactly.
              System.Data.DataSet ds = db1.DataSetSelect("select * from mis.VCPay2_Req where  (Chk not in ('x','X',' ','0')) and Post_Date='"+cDate.Replace("'", "''")+"' order by Req_No,ReferB_No");
-             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
+             if (ds.Tables.Count > 0)
              {
                  if (ds.Tables[0].Rows.Count > 0)
                  {
@@ -571,6 +571,10 @@ namespace JaltaLin
                          excel.Visible = true;
                          this.Cursor = System.Windows.Forms.Cursors.Default;
 
+                 }
+                 else
+                 {
+                     System.Windows.Forms.MessageBox.Show(this,"ไม่มีข้อมูล!");
                  }
              }
              else
