@@ -6,7 +6,7 @@ cd "$(dirname "$0")" || exit 1
 # what this starts (PostgreSQL, build servers) keeps no lock that a caller such as flock holds
 exec 3>&- 4>&- 5>&- 6>&- 7>&- 8>&- 9>&-
 case "$1" in
-  wr_GFMISM01) cDir=001_wrGFMISM01 ;;
+  wr_GFMISM01) cDir=wr_GFMISM01 ;;
   JaltaLin) cDir=002_JaltaLin ;;
   test) ;;
   *) echo "usage: $0 <wr_GFMISM01|JaltaLin> <Form> [id~name~dep~right~year] | $0 test" >&2; exit 2 ;;
