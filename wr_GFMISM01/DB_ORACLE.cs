@@ -21,131 +21,119 @@ namespace wr_GFMISM01
 
         public string SQLSelect(string cSmt)
         {
-            wr_WS1 wr_WS = new wr_WS1();
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(cSmt);
-            return wr_WS.Port10(cNamespace + "." + cClass, "", "SQLSelect", arrayList);
+            wr_WS1 oWS = new wr_WS1();
+            ArrayList aPara = new ArrayList();
+            aPara.Add(cSmt);
+            return oWS.Port10(cNamespace + "." + cClass, "", "SQLSelect", aPara);
         }
 
         public DataSet DataSetSelect(string cSmt)
         {
-            DataSet dataSet = new DataSet();
-            wr_WS1 wr_WS = new wr_WS1();
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(cSmt);
-            string xml = wr_WS.Port10(cNamespace + "." + cClass, "", "SQLSelectSchema", arrayList);
-            DataSet result;
-            if (wr_WS.CheckError(xml))
+            DataSet ds = new DataSet();
+            wr_WS1 oWS = new wr_WS1();
+            ArrayList aPara = new ArrayList();
+            aPara.Add(cSmt);
+            string cData = oWS.Port10(cNamespace + "." + cClass, "", "SQLSelectSchema", aPara);
+            if (!oWS.CheckError(cData))
             {
-                result = dataSet;
-            }
-            else
-            {
-                if (!xml.Trim().Equals("0"))
+                if (!cData.Trim().Equals("0"))
                 {
                     try
                     {
-                        wr_ArrayParameter wr_ArrayParameter = new wr_ArrayParameter();
-                        wr_ArrayParameter = wr_ArrayParameter.Deserialization(xml);
-                        arrayList = wr_ArrayParameter.getObject();
-                        dataSet.ReadXmlSchema(new StringReader(arrayList[0].ToString()));
-                        if (arrayList.Count > 1)
+                        wr_ArrayParameter oResult = new wr_ArrayParameter();
+                        oResult = oResult.Deserialization(cData);
+                        aPara = oResult.getObject();
+                        ds.ReadXmlSchema(new StringReader(aPara[0].ToString()));
+                        if (aPara.Count > 1)
                         {
-                            dataSet.ReadXml(new StringReader(arrayList[1].ToString()));
+                            ds.ReadXml(new StringReader(aPara[1].ToString()));
                         }
                     }
                     catch (Exception ex)
                     {
                     }
                 }
-                result = dataSet;
             }
-            return result;
+            return ds;
         }
 
-        public DataSet DataSetSelect(System.Collections.ArrayList aStmt)
+        public DataSet DataSetSelect(ArrayList aStmt)
         {
-            DataSet dataSet = new DataSet();
-            wr_WS1 wr_WS = new wr_WS1();
-            wr_ArrayParameter wr_ArrayParameter = new wr_ArrayParameter(aStmt);
-            string xml = wr_ArrayParameter.Serialization();
-            wr_ArrayParameter = null;
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(xml);
-            string xml2 = wr_WS.Port10(cNamespace + "." + cClass, "", "SQLSelectSchemaSet", arrayList);
-            DataSet result;
-            if (wr_WS.CheckError(xml2))
+            DataSet ds = new DataSet();
+            wr_WS1 oWS = new wr_WS1();
+            wr_ArrayParameter oStmt = new wr_ArrayParameter(aStmt);
+            string cXml = oStmt.Serialization();
+            oStmt = null;
+            ArrayList aPara = new ArrayList();
+            aPara.Add(cXml);
+            string cData = oWS.Port10(cNamespace + "." + cClass, "", "SQLSelectSchemaSet", aPara);
+            if (!oWS.CheckError(cData))
             {
-                result = dataSet;
-            }
-            else
-            {
-                if (!xml2.Trim().Equals("0"))
+                if (!cData.Trim().Equals("0"))
                 {
                     try
                     {
-                        wr_ArrayParameter wr_ArrayParameter2 = new wr_ArrayParameter();
-                        wr_ArrayParameter2 = wr_ArrayParameter2.Deserialization(xml2);
-                        arrayList = wr_ArrayParameter2.getObject();
-                        dataSet.ReadXmlSchema(new StringReader(arrayList[0].ToString()));
-                        if (arrayList.Count > 1)
+                        wr_ArrayParameter oResult = new wr_ArrayParameter();
+                        oResult = oResult.Deserialization(cData);
+                        aPara = oResult.getObject();
+                        ds.ReadXmlSchema(new StringReader(aPara[0].ToString()));
+                        if (aPara.Count > 1)
                         {
-                            dataSet.ReadXml(new StringReader(arrayList[1].ToString()));
+                            ds.ReadXml(new StringReader(aPara[1].ToString()));
                         }
                     }
                     catch (Exception ex)
                     {
                     }
                 }
-                result = dataSet;
             }
-            return result;
+            return ds;
         }
 
         public string SQLSelectRow(string cSmt)
         {
-            wr_WS1 wr_WS = new wr_WS1();
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(cSmt);
-            return wr_WS.Port10(cNamespace + "." + cClass, "", "SQLSelectRow", arrayList);
+            wr_WS1 oWS = new wr_WS1();
+            ArrayList aPara = new ArrayList();
+            aPara.Add(cSmt);
+            return oWS.Port10(cNamespace + "." + cClass, "", "SQLSelectRow", aPara);
         }
 
         public string SQLSelectRow2(string cSmt, string cField)
         {
-            wr_WS1 wr_WS = new wr_WS1();
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(cSmt);
-            arrayList.Add(cField);
-            return wr_WS.Port10(cNamespace + "." + cClass, "", "SQLSelectRow2", arrayList);
+            wr_WS1 oWS = new wr_WS1();
+            ArrayList aPara = new ArrayList();
+            aPara.Add(cSmt);
+            aPara.Add(cField);
+            return oWS.Port10(cNamespace + "." + cClass, "", "SQLSelectRow2", aPara);
         }
 
         public string SQLSelectRowSet(string cSmt)
         {
-            wr_WS1 wr_WS = new wr_WS1();
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(cSmt);
-            return wr_WS.Port10(cNamespace + "." + cClass, "", "SQLSelectRowSet", arrayList);
+            wr_WS1 oWS = new wr_WS1();
+            ArrayList aPara = new ArrayList();
+            aPara.Add(cSmt);
+            return oWS.Port10(cNamespace + "." + cClass, "", "SQLSelectRowSet", aPara);
         }
 
         public string SQLSelectRowSet2(string cSmt, string cField)
         {
-            wr_WS1 wr_WS = new wr_WS1();
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(cSmt);
-            arrayList.Add(cField);
-            return wr_WS.Port10(cNamespace + "." + cClass, "", "SQLSelectRowSet2", arrayList);
+            wr_WS1 oWS = new wr_WS1();
+            ArrayList aPara = new ArrayList();
+            aPara.Add(cSmt);
+            aPara.Add(cField);
+            return oWS.Port10(cNamespace + "." + cClass, "", "SQLSelectRowSet2", aPara);
         }
 
         public int SQLExecute(string cSmt)
         {
-            wr_WS1 wr_WS = new wr_WS1();
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(cSmt);
-            string str = wr_WS.Port10(cNamespace + "." + cClass, "", "SQLExecute", arrayList);
+            wr_WS1 oWS = new wr_WS1();
+            ArrayList aPara = new ArrayList();
+            aPara.Add(cSmt);
+            string cData = oWS.Port10(cNamespace + "." + cClass, "", "SQLExecute", aPara);
             int result = 0;
             try
             {
-                result = int.Parse(str);
+                result = int.Parse(cData);
             }
             catch (Exception ex)
             {
@@ -153,19 +141,19 @@ namespace wr_GFMISM01
             return result;
         }
 
-        public int SQLExecute(System.Collections.ArrayList aStmt)
+        public int SQLExecute(ArrayList aStmt)
         {
-            wr_WS1 wr_WS = new wr_WS1();
-            wr_ArrayParameter wr_ArrayParameter = new wr_ArrayParameter(aStmt);
-            string xml = wr_ArrayParameter.Serialization();
-            wr_ArrayParameter = null;
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(xml);
-            string str = wr_WS.Port10(cNamespace + "." + cClass, "", "SQLExecuteSet", arrayList);
+            wr_WS1 oWS = new wr_WS1();
+            wr_ArrayParameter oStmt = new wr_ArrayParameter(aStmt);
+            string cXml = oStmt.Serialization();
+            oStmt = null;
+            ArrayList aPara = new ArrayList();
+            aPara.Add(cXml);
+            string cData = oWS.Port10(cNamespace + "." + cClass, "", "SQLExecuteSet", aPara);
             int result = 0;
             try
             {
-                result = int.Parse(str);
+                result = int.Parse(cData);
             }
             catch (Exception ex)
             {
@@ -175,14 +163,14 @@ namespace wr_GFMISM01
 
         public int SQLExecuteRun(string xStmt)
         {
-            wr_WS1 wr_WS = new wr_WS1();
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(xStmt);
-            string str = wr_WS.Port10(cNamespace + "." + cClass, "", "SQLExecuteRun", arrayList);
+            wr_WS1 oWS = new wr_WS1();
+            ArrayList aPara = new ArrayList();
+            aPara.Add(xStmt);
+            string cData = oWS.Port10(cNamespace + "." + cClass, "", "SQLExecuteRun", aPara);
             int result = 0;
             try
             {
-                result = int.Parse(str);
+                result = int.Parse(cData);
             }
             catch (Exception ex)
             {
@@ -192,14 +180,14 @@ namespace wr_GFMISM01
 
         public object[] SQLExecuteRun2(string xStmt)
         {
-            wr_WS1 wr_WS = new wr_WS1();
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(xStmt);
-            string str = wr_WS.Port10(cNamespace + "." + cClass, "", "SQLExecuteRun2", arrayList);
+            wr_WS1 oWS = new wr_WS1();
+            ArrayList aPara = new ArrayList();
+            aPara.Add(xStmt);
+            string cData = oWS.Port10(cNamespace + "." + cClass, "", "SQLExecuteRun2", aPara);
             object[] result = new object[] { 0, "" };
             try
             {
-                string[] aResult = str.Split(',');
+                string[] aResult = cData.Split(',');
                 result = new object[] { int.Parse(aResult[0]), aResult[1].Trim() };
             }
             catch (Exception ex)
