@@ -178,7 +178,7 @@ namespace wr_GFMISM01
             this.btn_add = NewButton("เพิ่ม", 514, new EventHandler(this.btn_add_Click));
             this.btn_edit = NewButton("แก้ไข", 604, new EventHandler(this.btn_edit_Click));
             this.btn_cancel = NewButton("ปิด", 694, new EventHandler(this.btn_cancel_Click));
-            this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
+            this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
             this.Name = "FormPayMent1";
             this.Text = "บัญชีจ่ายเงิน";
             this.Load += new EventHandler(this.FormPayMent1_Load);

@@ -56,7 +56,7 @@ namespace wr_GFMISM01
 
         /// <summary>
         /// Converts between the display form "dd/mm/yyyy" and the stored form "yyyy-mm-dd",
-        /// shifting the year by 0x21f (543) each way. Example: "25/12/2566" becomes "2023-12-25",
+        /// shifting the year by 543 each way. Example: "25/12/2566" becomes "2023-12-25",
         /// and "2023-12-25" becomes "25/12/2566". Any input whose trimmed length is not 10 yields
         /// "".
         /// </summary>
@@ -70,13 +70,13 @@ namespace wr_GFMISM01
                 // year part makes int.Parse throw.
                 if (cDP.Length > 1)
                 {
-                    chkDate = ((int.Parse(cDP[2]) - 0x21f)) + "-" + cDP[1] + "-" + cDP[0];
+                    chkDate = (int.Parse(cDP[2]) - 543) + "-" + cDP[1] + "-" + cDP[0];
                     return chkDate;
                 }
                 // Input without a slash is assumed to be dash-separated. If there is no dash,
                 // cDPI[2] throws.
                 string[] cDPI = cDate.Split(new char[] { '-' });
-                chkDate = cDPI[2] + "/" + cDPI[1] + "/" + ((int.Parse(cDPI[0]) + 0x21f));
+                chkDate = cDPI[2] + "/" + cDPI[1] + "/" + (int.Parse(cDPI[0]) + 543);
             }
             return chkDate;
         }
@@ -87,7 +87,7 @@ namespace wr_GFMISM01
             if (this.txt_serach.Text.Length > 1)
             {
                 this.dataGridView1.Rows.Clear();
-                DB_MIS1 dB = new DB_MIS1();
+                DB_MIS1 db = new DB_MIS1();
                 string cSQL = "";
                 cSQL = "select  a.Refer_No,a.Advance_No,a.Return_Date,a.Bill_No,a.Return_Amount,b.Advance_Name  from  mis.VCAdvance1_Return  a   left  join  mis.VCAdvance1_Head  b  on  a.Refer_No = b.Refer_No  and  a.Advance_No = b.Advance_No";
                 // AND binds tighter than OR, so every LIKE branch repeats the Chk filter. Without
@@ -100,7 +100,7 @@ namespace wr_GFMISM01
                 cSQL = cSQL + "a.Return_Date  like '%" + this.txt_serach.Text.Trim().Replace("'", "''") + "%'   and  a.Chk  not in ('x','X')    or ";
                 cSQL = cSQL + "a.Bill_No  like '%" + this.txt_serach.Text.Trim().Replace("'", "''") + "%'   and  a.Chk  not in ('x','X')    or ";
                 cSQL = cSQL + "b.Advance_Name  like '%" + this.txt_serach.Text.Trim().Replace("'", "''") + "%'   and  a.Chk  not in ('x','X')  ";
-                DataSet ds = dB.DataSetSelect(cSQL);
+                DataSet ds = db.DataSetSelect(cSQL);
                 if (ds.Tables.Count > 0)
                 {
                     if (ds.Tables[0].Rows.Count > 0)
@@ -155,7 +155,7 @@ namespace wr_GFMISM01
             {
                 if (MessageBox.Show("คุณแน่ใจแล้วหรือที่จะลบข้อมูลนี้", "แจ้งเตือน", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    DB_MIS1 dB = new DB_MIS1();
+                    DB_MIS1 db = new DB_MIS1();
                     string cSQL = "";
                     // The return row is matched by both reference and receipt number. Cancelling
                     // only sets Chk to 'x', so the row stays in the table but drops out of every
@@ -173,7 +173,7 @@ namespace wr_GFMISM01
                         {
                             // Both updates go to SQLExecute together. The list is cleared either way,
                             // and the grid row removed only when the call reports more than zero.
-                            if (dB.SQLExecute(this.aSQL) > 0)
+                            if (db.SQLExecute(this.aSQL) > 0)
                             {
                                 MessageBox.Show(this, "ลบข้อมูลเรียบร้อยแล้ว", "การทำงาน", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 this.aSQL.Clear();
@@ -214,11 +214,11 @@ namespace wr_GFMISM01
         public void SelectDatas()
         {
             this.dataGridView1.Rows.Clear();
-            DB_MIS1 dB = new DB_MIS1();
+            DB_MIS1 db = new DB_MIS1();
             string cSQL = "";
             cSQL = "select  a.Refer_No,a.Advance_No,a.Return_Date,a.Bill_No,a.Return_Amount,b.Advance_Name  from  mis.VCAdvance1_Return  a   left  join  mis.VCAdvance1_Head  b  on  a.Refer_No = b.Refer_No  and  a.Advance_No = b.Advance_No";
             cSQL = cSQL + " where   a.Return_Date  >= '" + this.ChkDate(this.DateStart) + "'   and  a.Return_Date  <= '" + this.ChkDate(this.DateStop) + "'  and  a.Chk  not in ('x','X')  ";
-            DataSet ds = dB.DataSetSelect(cSQL);
+            DataSet ds = db.DataSetSelect(cSQL);
             if (ds.Tables.Count > 0)
             {
                 if (ds.Tables[0].Rows.Count > 0)
@@ -458,7 +458,7 @@ namespace wr_GFMISM01
             this.Controls.Add(this.btn_serach);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txt_serach);
-            this.Font = new System.Drawing.Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
+            this.Font = new System.Drawing.Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
             this.Margin = new System.Windows.Forms.Padding(4, 7, 4, 7);
             this.Name = "FormVCAdvanceReturn1";
             this.Text = "รายการคืนเงินยืม(เป็นเงินสด)";

@@ -177,7 +177,7 @@ namespace wr_GFMISM01
             this.btn_cancel.Click += new EventHandler(this.btn_cancel_Click);
             this.Controls.Add(this.btn_save);
             this.Controls.Add(this.btn_cancel);
-            this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
+            this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormVCAdvanceReturn2";

@@ -74,13 +74,13 @@ namespace wr_GFMISM01
                     SQL.AddField("Remark"," ");
                     SQL.AddField("Chk"," ");
                     SQL.createInsert("mis.Payable2");
-                    object[]p=db.SQLExecuteRun2(SQL.Serialization());
-                    if(int.Parse(p[0].ToString())>0)
+                    object[]aResult=db.SQLExecuteRun2(SQL.Serialization());
+                    if(int.Parse(aResult[0].ToString())>0)
                     {
-                        txt_Refer_No.Text=p[1].ToString().Trim();
+                        txt_Refer_No.Text=aResult[1].ToString().Trim();
                         MessageBox.Show(this,"บันทึกเรียบร้อยแล้วครับ","การทำงาน",MessageBoxButtons.OK,MessageBoxIcon.Information);
                         ChkOK=true;
-                        this.refer_no=p[1].ToString().Trim();
+                        this.refer_no=aResult[1].ToString().Trim();
                         this.Close();
                     }
                     else

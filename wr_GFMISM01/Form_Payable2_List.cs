@@ -152,7 +152,7 @@ namespace wr_GFMISM01
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txt_serach);
-            this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
+            this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
             this.Name = "Form_Payable2_List";
             this.Text = "รายการเงินประกันสัญญา";
             this.Load += new EventHandler(this.Form_Payable2_List_Load);
