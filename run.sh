@@ -7,7 +7,7 @@ cd "$(dirname "$0")" || exit 1
 exec 3>&- 4>&- 5>&- 6>&- 7>&- 8>&- 9>&-
 case "$1" in
   wr_GFMISM01) cDir=wr_GFMISM01 ;;
-  JaltaLin) cDir=002_JaltaLin ;;
+  JaltaLin) cDir=JaltaLin ;;
   test) ;;
   *) echo "usage: $0 <wr_GFMISM01|JaltaLin> <Form> [id~name~dep~right~year] | $0 test" >&2; exit 2 ;;
 esac
@@ -52,5 +52,5 @@ if [ "$1" = test ]; then
   exit
 fi
 mkdir -p run
-[ -d 002_JaltaLin/Reports ] && for f in 002_JaltaLin/Reports/*; do cp "$f" "run/C:\\GrowAccount\\Reports\\${f##*/}"; done
+[ -d JaltaLin/Reports ] && for f in JaltaLin/Reports/*; do cp "$f" "run/C:\\GrowAccount\\Reports\\${f##*/}"; done
 cd run && xvfb-run -a mono "../$cDir/bin/Debug/net48/$1.exe" RESIKLO "$2" x "${3:-0001~ผู้ทดสอบ~01~1~$(($(date +%Y) + 543))}"

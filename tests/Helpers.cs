@@ -131,7 +131,7 @@ namespace Tests
         /// </summary>
         public static void Templates()
         {
-            foreach (string cFile in System.IO.Directory.GetFiles("../../../../002_JaltaLin/Reports"))
+            foreach (string cFile in System.IO.Directory.GetFiles("../../../../JaltaLin/Reports"))
             {
                 System.IO.File.Copy(cFile, @"C:\GrowAccount\Reports\" + System.IO.Path.GetFileName(cFile), true);
             }
