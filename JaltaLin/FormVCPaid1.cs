@@ -332,7 +332,7 @@ namespace JaltaLin
 			this.Controls.Add(this.bt_pay);
 			this.Controls.Add(this.bt_save);
 			this.Controls.Add(this.bt_close);
-			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
+			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
 			this.MaximizeBox = false;
 			this.Name = "FormVCPaid1";
 			this.StartPosition = FormStartPosition.CenterScreen;

@@ -252,7 +252,7 @@ namespace JaltaLin
 			this.Controls.Add(this.listView1);
 			this.Controls.Add(this.bt_save);
 			this.Controls.Add(this.bt_close);
-			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
+			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
 			this.MaximizeBox = false;
 			this.Name = "FormVCPay2";
 			this.StartPosition = FormStartPosition.CenterScreen;

@@ -111,7 +111,7 @@ namespace JaltaLin
 			this.Controls.Add(this.listView1);
 			this.Controls.Add(this.bt_ok);
 			this.Controls.Add(this.bt_cancel);
-			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
+			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
 			this.Name = "FormVCPay2_Req_Add";
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "เลือก ฎีกา ที่รับ";

@@ -115,7 +115,7 @@ namespace JaltaLin
 			this.bt_cancel.Click += new EventHandler(this.bt_cancel_Click);
 			this.Controls.Add(this.bt_ok);
 			this.Controls.Add(this.bt_cancel);
-			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0xde);
+			this.Font = new Font("CordiaUPC", 15.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "FormVCPay2_Req_Rej";
