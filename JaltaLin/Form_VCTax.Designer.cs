@@ -305,7 +305,7 @@ namespace JaltaLin
             this.btn_ReqVC_Date.Size = new System.Drawing.Size(29, 37);
             this.btn_ReqVC_Date.TabIndex = 27;
             this.btn_ReqVC_Date.UseVisualStyleBackColor = true;
-            this.btn_ReqVC_Date.Click += new System.EventHandler(this.btn_PO_Date_Click);
+            this.btn_ReqVC_Date.Click += new System.EventHandler(this.btn_ReqVC_Date_Click);
             // 
             // label8
             // 
@@ -369,7 +369,7 @@ namespace JaltaLin
             this.btn_PO_Date.Size = new System.Drawing.Size(29, 37);
             this.btn_PO_Date.TabIndex = 34;
             this.btn_PO_Date.UseVisualStyleBackColor = true;
-            this.btn_PO_Date.Click += new System.EventHandler(this.btn_ReqVC_Date_Click);
+            this.btn_PO_Date.Click += new System.EventHandler(this.btn_PO_Date_Click);
             // 
             // label11
             // 

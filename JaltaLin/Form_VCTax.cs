@@ -158,7 +158,7 @@ namespace JaltaLin
             }
         }
 
-        private void btn_PO_Date_Click(object sender, EventArgs e)
+        private void btn_ReqVC_Date_Click(object sender, EventArgs e)
         {
             if (monthCalendar1.Visible == true)
             {
@@ -172,7 +172,7 @@ namespace JaltaLin
             }
         }
 
-        private void btn_ReqVC_Date_Click(object sender, EventArgs e)
+        private void btn_PO_Date_Click(object sender, EventArgs e)
         {
             if (monthCalendar1.Visible == true)
             {
@@ -431,44 +431,43 @@ namespace JaltaLin
                 try
                 {
                     ThaiDate tD = new ThaiDate();
-                    WordReplace wR1 = new WordReplace();
                     object oRange1;
                     // The integers passed to Shapes.Range are shape indexes in the Tax1.doc
                     // template. Changing the template's shapes changes which field lands where.
-                    oRange1 = (int)15;
+                    oRange1 = 15;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = txt_VC_No.Text.Trim();
-                    oRange1 = (int)9;
+                    oRange1 = 9;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = txt_ReqVC_No.Text.Trim();
-                    oRange1 = (int)8;
+                    oRange1 = 8;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = tD.getLongThaiDate(mtb_ReqVC_Date.Text.Trim());
-                    oRange1 = (int)4;
+                    oRange1 = 4;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = txt_PO_No.Text.Trim();
-                    oRange1 = (int)3;
+                    oRange1 = 3;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = tD.getLongThaiDate(mtb_PO_Date.Text.Trim());
                     string cTax = txt_Tax_No.Text.Trim();
                     // A 13-digit number goes into shape 7 and a 10-digit one into shape 6; the
                     // other shape is left blank.
                     if (txt_Tax_No.Text.Trim().Length > 10)
                     {
-                        oRange1 = (int)6;
+                        oRange1 = 6;
                         oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = " ";
-                        oRange1 = (int)7;
+                        oRange1 = 7;
                         oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = cTax;
                     }
                     else
                     {
-                        oRange1 = (int)7;
+                        oRange1 = 7;
                         oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = " ";
-                        oRange1 = (int)6;
+                        oRange1 = 6;
                         oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = cTax;
                     }
-                    oRange1 = (int)13;
+                    oRange1 = 13;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = txt_Supp_Name.Text.Trim();
-                    oRange1 = (int)5;
+                    oRange1 = 5;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = txt_Supp_Address.Text.Trim();
-                    oRange1 = (int)2;
+                    oRange1 = 2;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = txt_Transfer_Name.Text.Trim();
-                    oRange1 = (int)1;
+                    oRange1 = 1;
                     oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text = txt_Transfer_Address.Text.Trim();
                     // This character is written into the fine row as a tick mark.
                     char chkX = Convert.ToChar("ü");
@@ -493,8 +492,6 @@ namespace JaltaLin
                     // that 60.00 is also written out in words in shape 14.
                     if (new Val(txt_Late_Amount.Text).getDouble() > 0)
                     {
-                        // dAmount is read here but not written to the document in this branch.
-                        double dAmount = new Val(txt_Due_Amount.Text).getDouble();
                         double dLate = new Val(txt_Late_Amount.Text).getDouble();
                         oDoc.Tables[1].Cell(4, 2).Range.Text = chkX.ToString();
                         oDoc.Tables[1].Cell(4, 3).Range.Text = tD.getLongThaiDate(mtb_Paid_Date.Text);
@@ -503,7 +500,7 @@ namespace JaltaLin
                         // alone after this line.
                         dLate = dLate + new Val(txt_Paid_Tax.Text).getDouble();
                         oDoc.Tables[1].Cell(5, 3).Range.Text = dLate.ToString("###,###,##0.00");
-                        oRange1 = (int)14;
+                        oRange1 = 14;
                         oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text
                             = new BahtText().getBahtText(dLate.ToString("0.00"));
                     }
@@ -511,7 +508,7 @@ namespace JaltaLin
                     {
                         oDoc.Tables[1].Cell(5, 2).Range.Text = new Val(txt_Due_Amount.Text).getDoubleString();
                         oDoc.Tables[1].Cell(5, 3).Range.Text = new Val(txt_Paid_Tax.Text).getDoubleString();
-                        oRange1 = (int)14;
+                        oRange1 = 14;
                         oDoc.Shapes.Range(ref oRange1).TextFrame.TextRange.Text
                             = new BahtText().getBahtText(new Val(txt_Paid_Tax.Text).getDoubleString("0.00"));
                     }              
