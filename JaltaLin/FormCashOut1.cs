@@ -374,11 +374,11 @@ namespace JaltaLin
 						f.addItem(ds.Tables[0].Rows[i]["user_name"].ToString() );
 					}
 					f.ShowDialog(this);
-					string r = f.getValues();
+					string cValue = f.getValues();
 					f.Dispose();
 					// An empty result, such as a closed dialog, keeps the current payer.
-					if(r.Length >0) {
-						txt_actor2.Text = r.Trim();
+					if(cValue.Length >0) {
+						txt_actor2.Text = cValue.Trim();
 					}
 				}
 			}
@@ -396,19 +396,19 @@ namespace JaltaLin
 						// The id has the form "No,Count". For example, "ABP001, 2" gives number
 						// "ABP001" and count 2, and its 'P' triggers the voucher update. A missing
 						// or unparsable count falls back to 1.
-						string[] cPayIdArr = cPayId.Split(new Char[] {','});
-						string cPayNo = cPayIdArr[0].Trim();
-						int cPayCount = 1;
+						string[] aPayId = cPayId.Split(new Char[] {','});
+						string cPayNo = aPayId[0].Trim();
+						int nPayCount = 1;
 						try {
-							if(cPayIdArr.Length >= 2) {
-								cPayCount = int.Parse(cPayIdArr[1].Trim());
+							if(aPayId.Length >= 2) {
+								nPayCount = int.Parse(aPayId[1].Trim());
 							}
 						}catch {}
 						
 						// Every row's statements pile up in one GenSql and run together in the
 						// single call after the loop. Success means at least one affected row.
 						GenSql.AddField("Refer_No",cPayNo );
-						GenSql.AddField("Refer_Count",cPayCount);
+						GenSql.AddField("Refer_Count",nPayCount);
 						// In a batch, each row keeps its own receiver from index 5 and ignores
 						// txt_actor1. That is why SetDatasList disables that box.
 						GenSql.AddField("Actor1",aData0[5].ToString() );
@@ -423,7 +423,7 @@ namespace JaltaLin
 							// Only vouchers whose chk is still ' ' or '0' are set to '2', so a
 							// voucher already marked is never changed again.
 							GenSql.createUpdate("mis.VCPaid_Payment"," PaidVC_No='"+cPayNo.Replace("'","''")
-							+"' and PaidVC_Count="+cPayCount.ToString("0")+" and chk in (' ','0') ");
+							+"' and PaidVC_Count="+nPayCount.ToString("0")+" and chk in (' ','0') ");
 						}
 					}
 					if(db.SQLExecuteRun(GenSql.Serialization()) > 0) {
@@ -435,19 +435,19 @@ namespace JaltaLin
 					}
 				}else {
 
-					string[] cPayIdArr = cPayId.Split(new Char[] {','});
-					string cPayNo = cPayIdArr[0].Trim();
-					int cPayCount = 1;
+					string[] aPayId = cPayId.Split(new Char[] {','});
+					string cPayNo = aPayId[0].Trim();
+					int nPayCount = 1;
 					try {
-						if(cPayIdArr.Length >= 2) {
-							cPayCount = int.Parse(cPayIdArr[1].Trim());
+						if(aPayId.Length >= 2) {
+							nPayCount = int.Parse(aPayId[1].Trim());
 						}
 					}catch {}
 					
 					DB_MIS1 db = new DB_MIS1();
 					wr_Library1.wr_GenSQLStatement GenSql = new wr_Library1.wr_GenSQLStatement();
 					GenSql.AddField("Refer_No",cPayNo );
-					GenSql.AddField("Refer_Count",cPayCount);
+					GenSql.AddField("Refer_Count",nPayCount);
 					GenSql.AddField("Actor1",txt_actor1.Text.Trim() );
 					GenSql.AddField("Actor2",txt_actor2.Text.Trim() );
 					GenSql.AddField("post_time",txt_post_time.Text.Trim() );
@@ -456,7 +456,7 @@ namespace JaltaLin
 					if(cPayId.Substring(2,1).Equals("P")) {
 						GenSql.AddField("chk","2");
 						GenSql.createUpdate("mis.VCPaid_Payment"," PaidVC_No='"+cPayNo.Replace("'","''")
-						+"' and PaidVC_Count="+cPayCount.ToString("0")+" and chk in (' ','0') ");
+						+"' and PaidVC_Count="+nPayCount.ToString("0")+" and chk in (' ','0') ");
 					}
 
 					if(db.SQLExecuteRun(GenSql.Serialization()) > 0) {

@@ -495,7 +495,7 @@ namespace JaltaLin
 
                 try
                 {
-                    Excel.Workbook worBook = (Excel.Workbook)app.Workbooks.Open(p_FileName,
+                    Excel.Workbook worBook = app.Workbooks.Open(p_FileName,
                         oMissing, oMissing, oMissing, oMissing, oMissing, oMissing,
                         oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing);
 

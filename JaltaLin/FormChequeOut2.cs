@@ -349,10 +349,10 @@ namespace JaltaLin
 		private void LoadDatas(string cKey)
 		{
 			listView1.Items.Clear();
-			bool flag = false;
+			bool lFound = false;
 			DB_MIS1 dbm = new DB_MIS1();
 			System.Data.DataSet ds = new DataSet();
-			double tt = 0;
+			double nAmount = 0;
 			Val zVal = new Val();
 			string cBankId = "";
 			// The first six characters of the combo text are the account id. "000000" is the
@@ -387,8 +387,8 @@ namespace JaltaLin
 						item1 = new ListViewItem(ds.Tables[0].Rows[i]["Cheque_BNo"].ToString().Trim()+"/"+ds.Tables[0].Rows[i]["Cheque_No"].ToString().Trim());
 						item1.SubItems.Add(ds.Tables[0].Rows[i]["Pay_Date"].ToString());
 						item1.SubItems.Add(ds.Tables[0].Rows[i]["Paid_to_Name"].ToString());
-						tt = zVal.getDouble(ds.Tables[0].Rows[i]["Pay_Amount"].ToString());
-						item1.SubItems.Add(tt.ToString("#,##0.00"));
+						nAmount = zVal.getDouble(ds.Tables[0].Rows[i]["Pay_Amount"].ToString());
+						item1.SubItems.Add(nAmount.ToString("#,##0.00"));
 						item1.SubItems.Add(ds.Tables[0].Rows[i]["Item"].ToString());
 						item1.SubItems.Add(ds.Tables[0].Rows[i]["VC_No"].ToString());
 						item1.SubItems.Add(ds.Tables[0].Rows[i]["ChecqueVC_No"].ToString());
@@ -406,10 +406,10 @@ namespace JaltaLin
 						}
 						listView1.Items.Add(item1);
 					}
-					flag = true;
+					lFound = true;
 				}
 			}
-			if (cKey.Trim().Length > 0 && !flag) 
+			if (cKey.Trim().Length > 0 && !lFound) 
 			{
 				MessageBox.Show(this,"ไม่พบข้อมูล!");
 			}
@@ -425,28 +425,28 @@ namespace JaltaLin
 			ArrayList als = new ArrayList();
 			for (int j = 0; j < listView1.Items.Count; j++)
 			{
-				ArrayList bl;
+				ArrayList aCheque;
 				if (listView1.Items[j].Checked)
 				{
 					// Column 0 shows "book/number", so the part after the slash is taken as
 					// Cheque_No. Without a slash the whole text is used.
-					string str = listView1.Items[j].SubItems[0].Text;
-					string[] str1 = str.Split('/');
-					if (str1.Length > 1) 
+					string cChequeNo = listView1.Items[j].SubItems[0].Text;
+					string[] aCh = cChequeNo.Split('/');
+					if (aCh.Length > 1) 
 					{
-						str = str1[1];
+						cChequeNo = aCh[1];
 					}
-					bl = new ArrayList();
+					aCheque = new ArrayList();
 					// Each record's order is fixed: ChecqueVC_No, Cheque_BNo, Cheque_No, Pay_Date,
 					// amount, Item, Paid_to. The dialog reads it in this order.
-					bl.Add(listView1.Items[j].SubItems[6].Text);
-					bl.Add(listView1.Items[j].SubItems[7].Text);
-					bl.Add(str);//Cheque_No
-					bl.Add(listView1.Items[j].SubItems[1].Text);// Pay_Date
-					bl.Add(listView1.Items[j].SubItems[3].Text);// Pay_Amount
-					bl.Add(listView1.Items[j].SubItems[4].Text);// Item
-					bl.Add(listView1.Items[j].SubItems[2].Text);// Paid_to
-					als.Add(bl);
+					aCheque.Add(listView1.Items[j].SubItems[6].Text);
+					aCheque.Add(listView1.Items[j].SubItems[7].Text);
+					aCheque.Add(cChequeNo);//Cheque_No
+					aCheque.Add(listView1.Items[j].SubItems[1].Text);// Pay_Date
+					aCheque.Add(listView1.Items[j].SubItems[3].Text);// Pay_Amount
+					aCheque.Add(listView1.Items[j].SubItems[4].Text);// Item
+					aCheque.Add(listView1.Items[j].SubItems[2].Text);// Paid_to
+					als.Add(aCheque);
 				}
 			}
 			if (als.Count > 0)
@@ -463,16 +463,16 @@ namespace JaltaLin
 				{
 					if (listView1.SelectedItems[0].SubItems[10].Text.Trim().Length <= 0)
 					{
-						string str = listView1.SelectedItems[0].SubItems[0].Text;
-						string[] str1 = str.Split('/');
-						if (str1.Length > 1) 
+						string cChequeNo = listView1.SelectedItems[0].SubItems[0].Text;
+						string[] aCh = cChequeNo.Split('/');
+						if (aCh.Length > 1) 
 						{
-							str = str1[1];
+							cChequeNo = aCh[1];
 						}
 						als = new ArrayList();
 						als.Add(listView1.SelectedItems[0].SubItems[6].Text);
 						als.Add(listView1.SelectedItems[0].SubItems[7].Text);
-						als.Add(str);//Cheque_No
+						als.Add(cChequeNo);//Cheque_No
 						als.Add(listView1.SelectedItems[0].SubItems[1].Text);// Pay_Date
 						als.Add(listView1.SelectedItems[0].SubItems[3].Text);// Pay_Amount
 						als.Add(listView1.SelectedItems[0].SubItems[4].Text);// Item
@@ -494,7 +494,6 @@ namespace JaltaLin
 				string cOutFile = "C:\\GrowAccount\\Reports\\CQOut2_p.xls";
 				string cTempFile = "C:\\GrowAccount\\Reports\\CQOut2.xls";
 
-				object rowsAfter = Type.Missing;
 				this.Cursor = Cursors.WaitCursor;
 				// The thread culture is set to Thai before Excel is driven. The change stays in
 				// effect for the rest of the UI thread.
@@ -523,7 +522,7 @@ namespace JaltaLin
 						// nothing is inserted.
 						int inserRow = listView1.Items.Count-29;
 						oRng = (Excel.Range)oSheetT.Range["A6","G6"];
-						oRes = (Excel.Range)oRng.EntireRow;
+						oRes = oRng.EntireRow;
 						for (int i = 0; i < inserRow; i++) 
 						{
 							oRes.Insert(Excel.XlInsertShiftDirection.xlShiftDown,missValue);
