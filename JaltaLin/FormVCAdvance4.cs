@@ -111,14 +111,12 @@ namespace JaltaLin
 			else 			
 				dt=d.DataSetSelect("select * from mis.VCAdvance1_Head where Paid_Amount<=0 and chk in (' ','0') and (Refer_No like '"+cSearch.Replace("'","''")+"%' or Advance_Name like '%"+cSearch.Replace("'","''")+"%')  and Advance_Type='1' order by Refer_No");
 
-			// Despite its name, this flag is true when rows were found; the warning branch below
-			// runs when nothing matched.
-			bool bNotFound=false;                
+			bool bFound=false;                
 			if (dt.Tables.Count>0)
 			{
 				if(dt.Tables[0].Rows.Count>0)
 				{
-					bNotFound=true;  
+					bFound=true;  
 					#region set values to member
 					FormFind1 fh=new FormFind1();
 
@@ -127,10 +125,10 @@ namespace JaltaLin
 						// Each picker line is "Refer_No, Advance_Name, Advance_Amount"; the split
 						// below relies on this order, so a comma inside the name shifts the amount
 						// into the wrong field.
-						fh.addItem(dt.Tables[0].Rows[i]["Refer_No"].ToString()+", "+dt.Tables[0].Rows[i]["Advance_Name"]?.ToString()+", "+dt.Tables[0].Rows[i]["Advance_Amount"].ToString());
+						fh.addItem(dt.Tables[0].Rows[i]["Refer_No"].ToString()+", "+dt.Tables[0].Rows[i]["Advance_Name"].ToString()+", "+dt.Tables[0].Rows[i]["Advance_Amount"].ToString());
 					}
 
-					fh.ShowDialog((IWin32Window)this);
+					fh.ShowDialog(this);
 					string cData=fh.getValues();
 					// An empty selection leaves the text boxes as they were, but LoadData still
 					// runs on whatever reference number is in the box.
@@ -145,9 +143,9 @@ namespace JaltaLin
 					#endregion
 				}                                            
 			}
-			if (!bNotFound)
+			if (!bFound)
 			{
-				MessageBox.Show((IWin32Window)this, "ไม่พบข้อมูล!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				MessageBox.Show(this, "ไม่พบข้อมูล!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
 				txt_refer_no.Text="";
 				txt_advance_name.Text="";
 				txt_advance_pos.Text="";
@@ -252,13 +250,13 @@ namespace JaltaLin
 		/// </summary>
 		private bool CheckValid()
 		{
-			bool cOK=true;
+			bool bOK=true;
 
 			// Reference numbers must have at least 8 characters after trimming.
 			if(this.txt_refer_no.Text.Trim().Length<8)
 			{
-				MessageBox.Show((IWin32Window)this, "เลขที่อ้างอิงไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				cOK=false;            
+				MessageBox.Show(this, "เลขที่อ้างอิงไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				bOK=false;            
 			}
 
 
@@ -266,58 +264,58 @@ namespace JaltaLin
 			// the MaxLength of each box equals that length.
 			if (this.txt_budget_id.Text.Trim().Length!=16)
 			{
-				MessageBox.Show((IWin32Window)this, "รหัสงบประมาณไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				cOK=false;            
+				MessageBox.Show(this, "รหัสงบประมาณไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				bOK=false;            
 			}
 
 			if (this.txt_func_id.Text.Trim().Length!=14)
 			{
-				MessageBox.Show((IWin32Window)this, "รหัสกิจกรรมหลักไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				cOK=false;            
+				MessageBox.Show(this, "รหัสกิจกรรมหลักไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				bOK=false;            
 			}
 
 			if (this.txt_fund_id.Text.Trim().Length!=7)
 			{
-				MessageBox.Show((IWin32Window)this, "รหัสแหล่งเงินไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				cOK=false;            
+				MessageBox.Show(this, "รหัสแหล่งเงินไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				bOK=false;            
 			}
 
 
 			if (this.txt_vc_no.Text.Trim().Length!=10)
 			{
-				MessageBox.Show((IWin32Window)this, "เลขฎีกาไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				cOK=false;            
+				MessageBox.Show(this, "เลขฎีกาไม่ถูกต้อง!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				bOK=false;            
 			}
 
 			if(!new ThaiDate().CheckThaiDate(this.txt_paid_date.Text))
 			{
-				MessageBox.Show((IWin32Window)this, "วันที่จ่ายไม่ถูกต้อง","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				cOK=false;                          
+				MessageBox.Show(this, "วันที่จ่ายไม่ถูกต้อง","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				bOK=false;                          
 			}
 
 			// The advance amount is loaded from the request, so this fails only when the loaded or
 			// edited amount is zero, negative or not a number.
 			if (new Val(this.txt_adv_amount.Text).getDouble()<=0)
 			{
-				MessageBox.Show((IWin32Window)this, "ยังไม่ได้ใส่จำนวนเงินที่ต้องการยืม!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				cOK=false;            
+				MessageBox.Show(this, "ยังไม่ได้ใส่จำนวนเงินที่ต้องการยืม!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				bOK=false;            
 			}
 
 
 			if(!new ThaiDate().CheckThaiDate(this.txt_paid_date.Text))
 			{
-				MessageBox.Show((IWin32Window)this, "วันที่จ่ายไม่ถูกต้อง","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				cOK=false;                          
+				MessageBox.Show(this, "วันที่จ่ายไม่ถูกต้อง","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				bOK=false;                          
 			}
 
 			if (new Val(this.txt_paid_amount.Text).getDouble()<=0)
 			{
-				MessageBox.Show((IWin32Window)this, "ยังไม่ได้ใส่จำนวนเงินที่จ่าย!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				cOK=false;            
+				MessageBox.Show(this, "ยังไม่ได้ใส่จำนวนเงินที่จ่าย!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				bOK=false;            
 			}
 
 			
-			return cOK;
+			return bOK;
 		}
 
 
@@ -389,19 +387,19 @@ namespace JaltaLin
 				// row.
 				if (iret>0)
 				{
-					MessageBox.Show((IWin32Window)this, "ทำการบันทึกข้อมูลเรียบร้อย","แจ้ง",MessageBoxButtons.OK,MessageBoxIcon.Information);
+					MessageBox.Show(this, "ทำการบันทึกข้อมูลเรียบร้อย","แจ้ง",MessageBoxButtons.OK,MessageBoxIcon.Information);
 					OK=true;
 
 					// Disabled so a second click cannot write the same payment again.
 					bt_save.Enabled=false;
 
 				}else{
-					MessageBox.Show((IWin32Window)this, "ไม่สามารถบันทึกข้อมูลได้!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);            
+					MessageBox.Show(this, "ไม่สามารถบันทึกข้อมูลได้!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);            
 				}
 				                              
 
 			}else{
-				MessageBox.Show((IWin32Window)this, "ยังใส่ข้อมูลไม่ถูกต้อง หรือ ไม่ครบ!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				MessageBox.Show(this, "ยังใส่ข้อมูลไม่ถูกต้อง หรือ ไม่ครบ!","แจ้งเตือน",MessageBoxButtons.OK,MessageBoxIcon.Stop);
 			}
 
 			return OK;

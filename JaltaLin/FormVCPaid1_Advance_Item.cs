@@ -383,7 +383,7 @@ namespace JaltaLin
 				txt_vc_no.Text			= "บส.1/" + new ProjectPublicDatas().getBudgetYear().Substring(2,2);
 				DataSet cData = new DB_MIS1().DataSetSelect("select * from mis.DocRunno1 where Doc_Id='10' ");
 				// If the counter row is missing or malformed, the fallback number set just above
-				// stays, and Save1 will refuse it because it holds no ".".
+				// stays, with running number 1.
 				try
 				{
 					// The next number is the stored Runno1 plus one. Save1 later writes this same
@@ -471,11 +471,11 @@ namespace JaltaLin
 				for (int	n = 0; n < cData.Tables[0].Rows.Count;  n ++)
 				{
 					//-------------
-					cFind.addItem(cData.Tables[0].Rows[n]["VC_No"]?.ToString() + "," +
-						cData.Tables[0].Rows[n]["Advance_No"]?.ToString() + "," +
-						cData.Tables[0].Rows[n]["Advance_Amount"]?.ToString() + "," +
-						cData.Tables[0].Rows[n]["VC_Name1"]?.ToString() + "," + 
-						cData.Tables[0].Rows[n]["Refer_No"]?.ToString() + "," +
+					cFind.addItem(cData.Tables[0].Rows[n]["VC_No"].ToString() + "," +
+						cData.Tables[0].Rows[n]["Advance_No"].ToString() + "," +
+						cData.Tables[0].Rows[n]["Advance_Amount"].ToString() + "," +
+						cData.Tables[0].Rows[n]["VC_Name1"].ToString() + "," + 
+						cData.Tables[0].Rows[n]["Refer_No"].ToString() + "," +
 						n.ToString("0"));
 				}
 				cFind.ShowDialog(this);

@@ -271,9 +271,9 @@ namespace JaltaLin
 			wr_Lib1.ThaiFunction.ThaiDate dd = new wr_Lib1.ThaiFunction.ThaiDate();
 			// Cutoff is 30 days before today. The date is built as a Thai-calendar string so it
 			// can be compared with the rearranged Paid_Date text below.
-			DateTime d_10 = dd.ConvertThaiToEng(dd.getThaiDate());
-			d_10 = d_10.AddDays(-30);
-			string d_10s = new wr_Lib1.ThaiFunction.ThaiDate(d_10).getStringThaiDate();
+			DateTime dCutoff = dd.ConvertThaiToEng(dd.getThaiDate());
+			dCutoff = dCutoff.AddDays(-30);
+			string cCutoff = new wr_Lib1.ThaiFunction.ThaiDate(dCutoff).getStringThaiDate();
 				
 			DB_MIS1 dbc1 = new DB_MIS1();
 			System.Data.DataSet ds1;
@@ -290,7 +290,7 @@ namespace JaltaLin
 			{
 				// Paid_Date is stored as dd/mm/yyyy. Positions 7-10, 4-5 and 1-2 rebuild it as
 				// yyyymmdd so a plain string comparison orders the dates.
-				ds1 = dbc1.DataSetSelect("select PaidVC_No,PaidVC_Count,Paid_Date,VC_No,item,Net_Amount,CutPaid_No from mis.v_VCPaid_Item where chk in (' ','0') and (substring(Paid_Date,7,4)+substring(Paid_Date,4,2)+substring(Paid_Date,1,2)>'" + d_10s + "') order by left(VC_No,charindex('.',VC_No))+right('000000000'+substring(VC_No,charindex('.',VC_No)+1,len(VC_No)),9)");
+				ds1 = dbc1.DataSetSelect("select PaidVC_No,PaidVC_Count,Paid_Date,VC_No,item,Net_Amount,CutPaid_No from mis.v_VCPaid_Item where chk in (' ','0') and (substring(Paid_Date,7,4)+substring(Paid_Date,4,2)+substring(Paid_Date,1,2)>'" + cCutoff + "') order by left(VC_No,charindex('.',VC_No))+right('000000000'+substring(VC_No,charindex('.',VC_No)+1,len(VC_No)),9)");
 			}
 			try
 			{

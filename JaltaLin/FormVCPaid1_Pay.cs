@@ -262,7 +262,7 @@ namespace JaltaLin
 						if(xds1.Tables[0].Rows[row]["Cheque_Pay"].ToString().Equals("1") || xds1.Tables[0].Rows[row]["Pay_Type"].ToString().Equals("1"))
 						{
 							cRet  = xds1.Tables[0].Rows[row]["Pay_Id"].ToString();
-							cRet += ", " + xds1.Tables[0].Rows[row]["BAccount_No"]?.ToString();
+							cRet += ", " + xds1.Tables[0].Rows[row]["BAccount_No"].ToString();
 							cRet += ", " + xds1.Tables[0].Rows[row]["Pay_Name"].ToString().Trim();
 							cRet += ", " + xds1.Tables[0].Rows[row]["Remark"].ToString().Trim();
 							cbb_pay_id.Items.Add(cRet);

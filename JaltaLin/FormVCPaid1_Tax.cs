@@ -266,21 +266,21 @@ namespace JaltaLin
 			string logSDate =new ThaiDate(rDate).getStringThaiDate();
 
 
-			DB_MIS1 dB_MIS1 =new DB_MIS1();
+			DB_MIS1 db1 =new DB_MIS1();
 			DataSet dsSearch;
 			// A key of zero or one character never searches by voucher number. It falls back to
 			// the 30-day list.
 			if (cKey.Length>1)
 			{
 				// Doubling single quotes keeps a quote typed in the key inside the SQL literal.
-				dsSearch =dB_MIS1.DataSetSelect("select * from mis.VCTax_Head where (chk not in ('x','X','P')) and VC_No='"+cKey.Replace("'","''")+"' order by TaxVC_No");
+				dsSearch =db1.DataSetSelect("select * from mis.VCTax_Head where (chk not in ('x','X','P')) and VC_No='"+cKey.Replace("'","''")+"' order by TaxVC_No");
 			}
 			else
 			{
 				// The date column is rebuilt as year, month, day from its substring positions so
 				// that text comparison follows date order. The cutoff in logSDate has to be in
 				// that same digit layout, or the filter will compare unlike strings.
-				dsSearch =dB_MIS1.DataSetSelect("select * from mis.VCTax_Head where (chk not in ('x','X','P')) and (substring(TaxVC_Date,7,4)+substring(TaxVC_Date,4,2)+substring(TaxVC_Date,1,2)>'"+logSDate+"')  order by TaxVC_No");
+				dsSearch =db1.DataSetSelect("select * from mis.VCTax_Head where (chk not in ('x','X','P')) and (substring(TaxVC_Date,7,4)+substring(TaxVC_Date,4,2)+substring(TaxVC_Date,1,2)>'"+logSDate+"')  order by TaxVC_No");
 			}
 
 			if (wr_CheckDataSet.HaveDatas(dsSearch))
@@ -317,9 +317,9 @@ namespace JaltaLin
 
 		private void add_item_Click(object sender, System.EventArgs e)
 		{
-			FormVCPaid1_Tax_Item formVCPaid1_Tax_Item =new FormVCPaid1_Tax_Item();
-			formVCPaid1_Tax_Item.LoadDatas("");
-			formVCPaid1_Tax_Item.ShowDialog(this);
+			FormVCPaid1_Tax_Item frm =new FormVCPaid1_Tax_Item();
+			frm.LoadDatas("");
+			frm.ShowDialog(this);
 			// The list reloads after the dialog closes whatever the outcome, and this also drops
 			// any voucher-number filter.
 			LoadDatas("");
@@ -329,10 +329,10 @@ namespace JaltaLin
 		{
 			if (this.listView1.SelectedItems.Count>0)
 			{
-				FormVCPaid1_Tax_Item formVCPaid1_Tax_Item =new FormVCPaid1_Tax_Item();
+				FormVCPaid1_Tax_Item frm =new FormVCPaid1_Tax_Item();
 				// Column 0 holds the trimmed TaxVC_No, which serves as the certificate key.
-				formVCPaid1_Tax_Item.LoadDatas(this.listView1.SelectedItems[0].SubItems[0].Text.Trim());
-				formVCPaid1_Tax_Item.ShowDialog(this);
+				frm.LoadDatas(this.listView1.SelectedItems[0].SubItems[0].Text.Trim());
+				frm.ShowDialog(this);
 				LoadDatas("");
 			}
 		}
@@ -347,7 +347,7 @@ namespace JaltaLin
 				{
 					return;
 				}
-				DB_MIS1 dB_MIS1 =new DB_MIS1();
+				DB_MIS1 db1 =new DB_MIS1();
 				
 				string Ptax_No =this.listView1.SelectedItems[0].SubItems[0].Text.Trim();
 				wr_GenSQLStatement wrSQL =new wr_GenSQLStatement();
@@ -357,7 +357,7 @@ namespace JaltaLin
 
 				// A result of zero means no row matched the number, which is reported as a
 				// failure.
-				if (dB_MIS1.SQLExecuteRun(wrSQL.Serialization())>0)
+				if (db1.SQLExecuteRun(wrSQL.Serialization())>0)
 				{
 					MessageBox.Show(this,"ทำการลบข้อมูลเรียบร้อยแล้ว");
 					LoadDatas("");

@@ -22,7 +22,7 @@ namespace JaltaLin
 	{
 		private string cChkOld = "0";
 		private string cReferBNo="";
-		private int cReferBCount=0;
+		private int nReferBCount=0;
 		private string cSuppType="1";
 		private ArrayList aReferBNo = new ArrayList();
 		private ArrayList aReferBCount = new ArrayList();
@@ -700,7 +700,7 @@ namespace JaltaLin
 					txt_Transfer_Address.Text = ds.Tables[0].Rows[0]["Transfer_Address"].ToString();
 					cSuppType = ds.Tables[0].Rows[0]["ItemType_Id"].ToString();
 					cReferBNo = ds.Tables[0].Rows[0]["ReferB_No"].ToString();
-					cReferBCount = new Val(ds.Tables[0].Rows[0]["ReferB_Count"].ToString()).getInt();
+					nReferBCount = new Val(ds.Tables[0].Rows[0]["ReferB_Count"].ToString()).getInt();
 					//*** คำนวณ ***
 					double xDue = new Val(txt_Paid_Amount.Text).getDouble() - new Val(txt_Paid_VAT.Text).getDouble();
 					txt_due_amount.Text = new Val(xDue.ToString("0.00")).getDoubleString();
@@ -731,7 +731,7 @@ namespace JaltaLin
 					// Each entry is six comma-separated fields. The third field is the row index,
 					// which is read back after the pick. This works only while VC_No and Refer_No
 					// themselves hold no comma.
-					xForm.addItem(ds.Tables[0].Rows[jj]["VC_No"]?.ToString() + "," + ds.Tables[0].Rows[jj]["Refer_No"]?.ToString() + "," + jj.ToString("0") + "," + ds.Tables[0].Rows[jj]["Supp_Name"]?.ToString() + "," + ds.Tables[0].Rows[jj]["VC_Amount2"]?.ToString() + "," + ds.Tables[0].Rows[jj]["Tax_Amount"]?.ToString());
+					xForm.addItem(ds.Tables[0].Rows[jj]["VC_No"].ToString() + "," + ds.Tables[0].Rows[jj]["Refer_No"].ToString() + "," + jj.ToString("0") + "," + ds.Tables[0].Rows[jj]["Supp_Name"].ToString() + "," + ds.Tables[0].Rows[jj]["VC_Amount2"].ToString() + "," + ds.Tables[0].Rows[jj]["Tax_Amount"].ToString());
 				}
 				xForm.ShowDialog(this);
 				string xValue = xForm.getValues();
@@ -759,7 +759,7 @@ namespace JaltaLin
 					txt_Transfer_Name.Text = "";
 					txt_Transfer_Address.Text = "";
 					cReferBNo = ds.Tables[0].Rows[xp]["Refer_No"].ToString();
-					cReferBCount = new Val(ds.Tables[0].Rows[xp]["Refer_Count"].ToString()).getInt();
+					nReferBCount = new Val(ds.Tables[0].Rows[xp]["Refer_Count"].ToString()).getInt();
 
 					// Fills name, address and type from the newest earlier certificate for the
 					// same tax number. The supplier master below is read after it, so it wins
@@ -811,8 +811,7 @@ namespace JaltaLin
 		private void bt_Cal_Tax_Click(object sender, System.EventArgs e)
 		{
 			double xTAX = new Val(txt_Paid_Amount.Text).getDouble() - new Val(txt_Paid_VAT.Text).getDouble();
-			double xDue = xTAX;
-			txt_due_amount.Text = new Val(xDue.ToString("0.00")).getDoubleString();
+			txt_due_amount.Text = new Val(xTAX.ToString("0.00")).getDoubleString();
 			// Withholding tax is 1% of the received amount less VAT. For example, (1,070.00 −
 			// 70.00) × 0.01 = 10.00. The income box is refreshed with the pre-tax base before this
 			// step.
@@ -930,9 +929,9 @@ namespace JaltaLin
 				// other state (a loaded certificate, "2") only reprints and never writes.
 				if(cChkOld=="0") {
 					//---- ฟอร์มบันทึก ------------
-					FormComfirmBox g_CfmXg = new FormComfirmBox("คุณแน่ใจว่าได้ตรวจสอบข้อมูลถูกต้อง ทั้งหมดแล้ว ก่อนทำการบันทึก !");
-					g_CfmXg.ShowDialog(this);
-					if(g_CfmXg.getValue()==false) {
+					FormComfirmBox fc = new FormComfirmBox("คุณแน่ใจว่าได้ตรวจสอบข้อมูลถูกต้อง ทั้งหมดแล้ว ก่อนทำการบันทึก !");
+					fc.ShowDialog(this);
+					if(fc.getValue()==false) {
 						return;
 					}
 					if(Save1("1")) {
@@ -969,7 +968,7 @@ namespace JaltaLin
 				vSQL.AddField("TaxVC_No","'$0'");			//*** เลขที่
 				vSQL.AddField("TaxVC_Date",txt_TaxVC_Date.Text);		//*** วันที่จ่าย
 				vSQL.AddField("ReferB_No",cReferBNo);			//*** เลขที่อ้างอิง
-				vSQL.AddField("ReferB_Count",cReferBCount);			//*** ครั้งที่
+				vSQL.AddField("ReferB_Count",nReferBCount);			//*** ครั้งที่
 				vSQL.AddField("Tax_No",txt_Tax_No.Text);		//*** เลขผู้เสียภาษี
 				vSQL.AddField("Supp_Name",txt_Supp_Name.Text.Trim());		//*** ชื่อผู้ขาย
 				vSQL.AddField("Supp_Address",txt_Supp_Address.Text.Trim());	//*** ที่อยู่
@@ -1287,11 +1286,11 @@ namespace JaltaLin
 				// Same filters as the first lookup, further limited to this supplier's tax number.
 				// The query excludes the voucher already loaded, matched on Refer_No joined to its
 				// count with no separator (for example "6701234" and 2 give "67012342").
-				ds = xConn.DataSetSelect("select a.Refer_No,a.Refer_Count,a.Refer_Date,a.VC_No,a.VC_Date,a.Supp_Id,a.Supp_Name,a.VC_Amount2,VAT_Amount,Tax_Amount,a.VC_Item,a.Late_Amount from mis.v_VCPay2_Item a left outer join mis.VCTax_Head b on (a.Refer_No=b.ReferB_No and a.Refer_Count=b.ReferB_Count) left join mis.VCTax_Head_Add c on (a.Refer_No=c.ReferB_No and a.Refer_Count=c.ReferB_Count) left join mis.VCTax_Head d on c.TaxVC_No=d.TaxVC_No where a.Tax_Amount>0 and (b.TaxVC_No is null or b.Chk='X') and (c.TaxVC_No is null or d.Chk='X') and left(a.Refer_No,2)>='" + new ProjectPublicDatas().getBudgetYear().Substring(2,2) + "' and a.Supp_Id='" + txt_Tax_No.Text.Trim().Replace("'","''") + "' and (a.Refer_No+ltrim(str(a.Refer_Count)))<>'"+(cReferBNo+cReferBCount.ToString("0").Trim()).Replace("'","''")+"'  order by a.VC_No");
+				ds = xConn.DataSetSelect("select a.Refer_No,a.Refer_Count,a.Refer_Date,a.VC_No,a.VC_Date,a.Supp_Id,a.Supp_Name,a.VC_Amount2,VAT_Amount,Tax_Amount,a.VC_Item,a.Late_Amount from mis.v_VCPay2_Item a left outer join mis.VCTax_Head b on (a.Refer_No=b.ReferB_No and a.Refer_Count=b.ReferB_Count) left join mis.VCTax_Head_Add c on (a.Refer_No=c.ReferB_No and a.Refer_Count=c.ReferB_Count) left join mis.VCTax_Head d on c.TaxVC_No=d.TaxVC_No where a.Tax_Amount>0 and (b.TaxVC_No is null or b.Chk='X') and (c.TaxVC_No is null or d.Chk='X') and left(a.Refer_No,2)>='" + new ProjectPublicDatas().getBudgetYear().Substring(2,2) + "' and a.Supp_Id='" + txt_Tax_No.Text.Trim().Replace("'","''") + "' and (a.Refer_No+ltrim(str(a.Refer_Count)))<>'"+(cReferBNo+nReferBCount.ToString("0").Trim()).Replace("'","''")+"'  order by a.VC_No");
 				if(wr_CheckDataSet.HaveDatas(ds)) {
 					FormFind1 xForm = new FormFind1();
 					for(int jj=0;jj<ds.Tables[0].Rows.Count;jj++) {
-						xForm.addItem(ds.Tables[0].Rows[jj]["VC_No"]?.ToString() + "," + ds.Tables[0].Rows[jj]["Refer_No"]?.ToString() + "," + jj.ToString("0") + "," + ds.Tables[0].Rows[jj]["Supp_Name"]?.ToString() + "," + ds.Tables[0].Rows[jj]["VC_Amount2"]?.ToString() + "," + ds.Tables[0].Rows[jj]["Tax_Amount"]?.ToString());
+						xForm.addItem(ds.Tables[0].Rows[jj]["VC_No"].ToString() + "," + ds.Tables[0].Rows[jj]["Refer_No"].ToString() + "," + jj.ToString("0") + "," + ds.Tables[0].Rows[jj]["Supp_Name"].ToString() + "," + ds.Tables[0].Rows[jj]["VC_Amount2"].ToString() + "," + ds.Tables[0].Rows[jj]["Tax_Amount"].ToString());
 					}
 					xForm.ShowDialog(this);
 					string xValue = xForm.getValues();

@@ -25,11 +25,11 @@ namespace JaltaLin {
             string wsql;
 
             wsql = "";
-            DB_MIS1 dB_MIS1 = new DB_MIS1();
+            DB_MIS1 db1 = new DB_MIS1();
 
             string srcEsc = (src ?? "").Replace("'", "''");
             wsql = "select * from mis.gf_Supplier where tax_no like '%" + srcEsc + "%' or supp_name like '%" + srcEsc + "%' ";
-            DataSet ds = dB_MIS1.DataSetSelect(wsql);
+            DataSet ds = db1.DataSetSelect(wsql);
 
             if (ds.Tables.Count > 0)
             {
