@@ -57,8 +57,8 @@ namespace JaltaLin {
                 string t_date1 = txt_date1.Text.Trim();
                 string t_date2 = txt_date2.Text.Trim();
                 // Text is read as dd/MM/yyyy in the Buddhist era; subtracting 543 gives the
-                // Gregorian year, so 15/03/2567 becomes 2024-03-15. Shorter or malformed text
-                // fails the length check or throws in Substring.
+                // Gregorian year, so 15/03/2567 becomes 2024-03-15. Shorter text fails the
+                // length check; a year that is not a number reads as 0.
                 int byear = new Val().getInt(t_date1.Substring(6, 4)) - 543;
                 // The yyyy-MM-dd order lets the SQL compare Return_Date as plain strings and still
                 // get date order, matching how the query builds Return_Date from VC_Date.

@@ -387,7 +387,7 @@ namespace JaltaLin
 
 		private void LoadDatas(string cKey)
 		{
-			string cYear = this.txt_date2.Text.Trim();
+			string cDateKey = this.txt_date2.Text.Trim();
 			string cDate = this.txt_date2.Text.Trim();
 			// Anything shorter than dd/mm/yyyy leaves the list as it was, with no message.
 			if(cDate.Length < 10)
@@ -397,8 +397,8 @@ namespace JaltaLin
 		
 			// Rewrites dd/mm/yyyy as yyyymmdd, keeping the year as typed, so it compares as text
 			// with the same rearrangement of b.Advance_Date.
-			cYear = cYear.Substring(6, 4) + cYear.Substring(3, 2) + cYear.Substring(0, 2);
-			cYear = cYear.Replace("'","''");
+			cDateKey = cDateKey.Substring(6, 4) + cDateKey.Substring(3, 2) + cDateKey.Substring(0, 2);
+			cDateKey = cDateKey.Replace("'","''");
 			// This value goes into the return-date filter and must match the yyyy-mm-dd form built
 			// inside the SQL; null becomes an empty string.
 			cDate = new ThaiDate(cDate).getSqlDate();
@@ -445,7 +445,7 @@ namespace JaltaLin
 			// An advance is listed only when Paid_Amount minus the returns so far is above zero
 			// and its date is not after the report date. The second sort key zero-pads the part
 			// after the dot of Advance_No so that numbers sort by value rather than as text.
-			sql = sql + "on rtrim(b.Advance_No)=rtrim(c.Advance_No) where b.chk not in ('x','X','h','H') and (b.Paid_Amount-isnull(c.Return_Amount,0))>0 and (substring(b.Advance_Date,7,4)+substring(b.Advance_Date,4,2)+substring(b.Advance_Date,1,2))<='" + cYear + "'" + sAdvType + " order by (substring(b.Advance_Date,7,4)+substring(b.Advance_Date,4,2)+substring(b.Advance_Date,1,2)), (left(b.Advance_No,charindex('.',b.Advance_No))+right('00000'+substring(b.Advance_No,charindex('.',b.Advance_No)+1,len(b.Advance_No)),9)) ";
+			sql = sql + "on rtrim(b.Advance_No)=rtrim(c.Advance_No) where b.chk not in ('x','X','h','H') and (b.Paid_Amount-isnull(c.Return_Amount,0))>0 and (substring(b.Advance_Date,7,4)+substring(b.Advance_Date,4,2)+substring(b.Advance_Date,1,2))<='" + cDateKey + "'" + sAdvType + " order by (substring(b.Advance_Date,7,4)+substring(b.Advance_Date,4,2)+substring(b.Advance_Date,1,2)), (left(b.Advance_No,charindex('.',b.Advance_No))+right('00000'+substring(b.Advance_No,charindex('.',b.Advance_No)+1,len(b.Advance_No)),9)) ";
 
 			ds=dbm.DataSetSelect(sql);
 			if(ds.Tables.Count > 0)

@@ -285,9 +285,9 @@ namespace JaltaLin
 		private void LoadDatas(string cKey)
 		{
 			this.listView1.Items.Clear();
-			bool cFound=false;
-			DB_MIS1 dtmPMN82=new DB_MIS1();
-			DataSet dtsPMN82=new DataSet();
+			bool lFound=false;
+			DB_MIS1 dtm=new DB_MIS1();
+			DataSet dts=new DataSet();
 			double nAmt=0;
 			Val  np=new Val();
 
@@ -297,42 +297,42 @@ namespace JaltaLin
 				// One key is matched against four columns: a partial match on VC_No and VC_Name1,
 				// and an exact match on VC_Date and Refer_No. Single quotes are doubled for the
 				// SQL literal.
-				dtsPMN82=dtmPMN82.DataSetSelect("select * from mis.VCPay2_Head where "+
+				dts=dtm.DataSetSelect("select * from mis.VCPay2_Head where "+
 					" chk in ('1') "+
 					" and (VC_No like '%"+cSafeKey+"%' or VC_Date='"+cSafeKey+"' or VC_Name1 like '%"+cSafeKey+"%' or Refer_No='"+cSafeKey+"') order by Refer_No");
 			}
 			else
 			{
-				dtsPMN82=dtmPMN82.DataSetSelect("select * from mis.VCPay2_Head where "+
+				dts=dtm.DataSetSelect("select * from mis.VCPay2_Head where "+
 					" chk in ('1') order by Refer_No");
 			}
 
 
-			if(dtsPMN82.Tables.Count>0)
+			if(dts.Tables.Count>0)
 			{
-				if(dtsPMN82.Tables[0].Rows.Count>0)
+				if(dts.Tables[0].Rows.Count>0)
 				{
 					ListViewItem item1;
-					for(int i=0;i<dtsPMN82.Tables[0].Rows.Count;i++)
+					for(int i=0;i<dts.Tables[0].Rows.Count;i++)
 					{
-						item1 = new ListViewItem(dtsPMN82.Tables[0].Rows[i]["Refer_No"].ToString());
-						item1.SubItems.Add(dtsPMN82.Tables[0].Rows[i]["VC_No"].ToString());
-						item1.SubItems.Add(dtsPMN82.Tables[0].Rows[i]["VC_Date"].ToString());
-						item1.SubItems.Add(dtsPMN82.Tables[0].Rows[i]["VC_Name1"].ToString());
-						nAmt=np.getDouble(dtsPMN82.Tables[0].Rows[i]["Total_Amount"].ToString());
+						item1 = new ListViewItem(dts.Tables[0].Rows[i]["Refer_No"].ToString());
+						item1.SubItems.Add(dts.Tables[0].Rows[i]["VC_No"].ToString());
+						item1.SubItems.Add(dts.Tables[0].Rows[i]["VC_Date"].ToString());
+						item1.SubItems.Add(dts.Tables[0].Rows[i]["VC_Name1"].ToString());
+						nAmt=np.getDouble(dts.Tables[0].Rows[i]["Total_Amount"].ToString());
 						// The amount is formatted with grouping and two decimals, so 12345.5 shows
 						// as 12,345.50.
 						item1.SubItems.Add(nAmt.ToString("#,##0.00"));
 						// Column values joined with a comma are shown as "id,name" in one cell.
-						item1.SubItems.Add(dtsPMN82.Tables[0].Rows[i]["BudgetType_Id"].ToString()+
-							","+dtsPMN82.Tables[0].Rows[i]["BudgetType_Name"].ToString());
-						item1.SubItems.Add(dtsPMN82.Tables[0].Rows[i]["Dep_Id"].ToString());
-						item1.SubItems.Add(dtsPMN82.Tables[0].Rows[i]["Remark"].ToString());
-						item1.SubItems.Add(dtsPMN82.Tables[0].Rows[i]["PGI_ID"].ToString()+","+dtsPMN82.Tables[0].Rows[i]["PGI_Name"].ToString());
-						item1.SubItems.Add(dtsPMN82.Tables[0].Rows[i]["Chk"].ToString());
+						item1.SubItems.Add(dts.Tables[0].Rows[i]["BudgetType_Id"].ToString()+
+							","+dts.Tables[0].Rows[i]["BudgetType_Name"].ToString());
+						item1.SubItems.Add(dts.Tables[0].Rows[i]["Dep_Id"].ToString());
+						item1.SubItems.Add(dts.Tables[0].Rows[i]["Remark"].ToString());
+						item1.SubItems.Add(dts.Tables[0].Rows[i]["PGI_ID"].ToString()+","+dts.Tables[0].Rows[i]["PGI_Name"].ToString());
+						item1.SubItems.Add(dts.Tables[0].Rows[i]["Chk"].ToString());
 						this.listView1.Items.Add(item1);
 					}
-					cFound=true;
+					lFound=true;
 				}
 			}
 
@@ -340,7 +340,7 @@ namespace JaltaLin
 			// shows nothing.
 			if(cKey.Length>0)
 			{
-				if(!cFound)
+				if(!lFound)
 				{
 					MessageBox.Show(this, "ไม่พบข้อมูล!");
 				}
@@ -353,7 +353,7 @@ namespace JaltaLin
 			FormVCPay2 obForm=new FormVCPay2();
 			obForm.setUserData(cUserId,cUserName,cUserRight,cUserDep,cUserType);
 			obForm.setNoCut(this.cChkNoCut);
-			// The auto-cut flag changes the editor's mode and title only when it is exactly "1".
+			// Only an auto-cut flag of exactly "1" is passed on, and it changes the editor's title.
 			// Editing an existing request passes the no-cut flag but never the auto-cut flag.
 			if(cChkAutoCut=="1")
 			{
@@ -414,11 +414,11 @@ namespace JaltaLin
 				}
 
 				double nSum=0;
-				wr_GenSQLStatement obj=new wr_GenSQLStatement();
+				wr_GenSQLStatement gen=new wr_GenSQLStatement();
 				// Cancelling keeps the rows but blanks the voucher fields and chk, which drops the
 				// request from this list because it only shows chk '1'.
-				obj.AddStatement("update mis.VCPay2_Head set vc_no=' ',vc_date=' ',FUser_Id=' ',chk=' ' where Refer_No='"+cRefer+"' ");
-				obj.AddStatement("update mis.VCPay2_Item set chk=' ' where Refer_No='"+cRefer+"' ");
+				gen.AddStatement("update mis.VCPay2_Head set vc_no=' ',vc_date=' ',FUser_Id=' ',chk=' ' where Refer_No='"+cRefer+"' ");
+				gen.AddStatement("update mis.VCPay2_Item set chk=' ' where Refer_No='"+cRefer+"' ");
 				for(int i=0;i<dts.Tables[0].Rows.Count;i++)
 				{
 					nSum=(new Val(dts.Tables[0].Rows[i]["Advance_Amount"].ToString().Trim())).getDouble();
@@ -429,7 +429,7 @@ namespace JaltaLin
 						// Moves the request's advance amount from Ret2_Amount back to Ret3_Amount
 						// on the linked advance. For example, an advance of 1500.00 lowers
 						// Ret2_Amount by 1500.00 and raises Ret3_Amount by 1500.00.
-						obj.AddStatement("update mis.VCAdvance1_Head set Ret2_Amount=Ret2_Amount-"+nSum.ToString("0.00")+
+						gen.AddStatement("update mis.VCAdvance1_Head set Ret2_Amount=Ret2_Amount-"+nSum.ToString("0.00")+
 							",Ret3_Amount=Ret3_Amount+"+nSum.ToString("0.00")+
 							" where Advance_No='"+dts.Tables[0].Rows[i]["Advance_No"].ToString().Trim().Replace("'","''")+"' ");
 					}
@@ -437,7 +437,7 @@ namespace JaltaLin
 
 				// The head reset, item reset and advance adjustments go out as one serialized
 				// batch, and the list reloads only when the run reports a count above zero.
-				if(dtm.SQLExecuteRun(obj.Serialization())>0)
+				if(dtm.SQLExecuteRun(gen.Serialization())>0)
 				{
 					MessageBox.Show(this,"ทำการลบข้อมูลเรียบร้อยแล้ว");
 					LoadDatas("");

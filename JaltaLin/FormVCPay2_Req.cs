@@ -489,7 +489,7 @@ namespace JaltaLin
                          excel.DisplayAlerts = false;
                          excel.Visible = false;
 
-                         string cFilename,tFilename,mFilename;
+                         string cFilename,tFilename;
 
 
                          cFilename = @"C:\GrowAccount\Reports\VCReq1_p.xls";
@@ -519,11 +519,9 @@ namespace JaltaLin
                                      xx = ds.Tables[0].Rows.Count - 15;
                                  }
 
-                                 mFilename = "A5";
-
                                  string sFirstCell = null, sLastCell = null;
 
-                                 sFirstCell = mFilename;
+                                 sFirstCell = "A5";
                                  sLastCell = "G5";
 
                                  Excel.Range oRangeX = myWorkSheet.get_Range(sFirstCell, sLastCell);

@@ -113,7 +113,7 @@ namespace JaltaLin
 				//##########################################
 				Naga_File nFile = new Naga_File();
 				//##########################################
-				int docFirst = 1;
+				int docNo = 1;
 				// pageMax drives the page loop and also fills the "of N" marker in every page.
 				int pageMax = int.Parse(SP.Tables[0].Rows[0]["nPage"].ToString().Trim());	
 				//#############################
@@ -123,29 +123,29 @@ namespace JaltaLin
 				string gTaxNo = "xxxxxxxxxxxxx";
 				//#############################
 				double grandPayAmt = 0;
-				double grandPayVat = 0;
+				double grandPayTax = 0;
 				//#############################
 				double pagePayAmt = 0;
-				double pagePayVat = 0;
+				double pagePayTax = 0;
 				//#############################
 				double xPayAmt = 0;
-				double xPayVat = 0;
+				double xPayTax = 0;
 				//#############################
 				string[] xsplit,ysplit;
 				
 				for (int pageNow=0; pageNow<pageMax; pageNow++) {
 					pagePayAmt = 0;
-					pagePayVat = 0;
+					pagePayTax = 0;
 					
 					// Each page is a fresh copy of the template, overwritten if a copy from an
 					// earlier run exists; a failed copy stops all remaining pages.
-					if (nFile.CopyFile("C:\\GrowAccount\\Reports\\VCTax3a.doc","C:\\GrowAccount\\Reports\\VCTax3a_p"+ docFirst.ToString("0") +".doc",true,true) == true) {
+					if (nFile.CopyFile("C:\\GrowAccount\\Reports\\VCTax3a.doc","C:\\GrowAccount\\Reports\\VCTax3a_p"+ docNo.ToString("0") +".doc",true,true) == true) {
 						//#############################
 						msWord msDoc = new msWord();
 						//#############################
-						msDoc.Open("C:\\GrowAccount\\Reports\\VCTax3a_p"+ docFirst.ToString("0") +".doc",false);
+						msDoc.Open("C:\\GrowAccount\\Reports\\VCTax3a_p"+ docNo.ToString("0") +".doc",false);
 						// [pp] and [mp] are template placeholders for page number and page count.
-						msDoc.Replace("[pp]",docFirst.ToString("0"));
+						msDoc.Replace("[pp]",docNo.ToString("0"));
 						msDoc.Replace("[mp]",pageMax.ToString("0"));
 						int iLine = 0;
 						while(start_Row < SC.Tables[0].Rows.Count) {
@@ -203,16 +203,16 @@ namespace JaltaLin
 							msDoc.SetTableCell(2,iLine+4,4," ");
 							//################################
 							xPayAmt = double.Parse(SC.Tables[0].Rows[start_Row]["Paid_Amount2"].ToString().Trim());
-							xPayVat = double.Parse(SC.Tables[0].Rows[start_Row]["Paid_Tax"].ToString().Trim());
+							xPayTax = double.Parse(SC.Tables[0].Rows[start_Row]["Paid_Tax"].ToString().Trim());
 							//################################
 							grandPayAmt += xPayAmt;
-							grandPayVat += xPayVat;
+							grandPayTax += xPayTax;
 							//################################
 							pagePayAmt += xPayAmt;
-							pagePayVat += xPayVat;
+							pagePayTax += xPayTax;
 							//################################
 							xsplit = xPayAmt.ToString("N2").Split('.');
-							ysplit = xPayVat.ToString("N2").Split('.');
+							ysplit = xPayTax.ToString("N2").Split('.');
 							
 							msDoc.SetTableCell(2,iLine+4,5,xsplit[0]);
 							msDoc.SetTableCell(2,iLine+4,6,xsplit[1]);
@@ -229,7 +229,7 @@ namespace JaltaLin
 						}
 						//##########################################
 						xsplit = pagePayAmt.ToString("N2").Split('.');
-						ysplit = pagePayVat.ToString("N2").Split('.');
+						ysplit = pagePayTax.ToString("N2").Split('.');
 						
 						msDoc.SetTableCell(2,25,2,xsplit[0]);
 						msDoc.SetTableCell(2,25,3,xsplit[1]);
@@ -237,7 +237,7 @@ namespace JaltaLin
 						msDoc.SetTableCell(2,25,5,ysplit[1]);
 						
 						//#############################
-						docFirst++;
+						docNo++;
 						//#############################
 						if (checkBox1.Checked == true) {
 							msDoc.Print(true);
