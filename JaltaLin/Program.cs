@@ -14,12 +14,12 @@ namespace JaltaLin
 		{
 			if(aPara.Length>=4 && aPara[0]=="RESIKLO")
 			{
-				string[]a=aPara[3].Split('~');
-				LogonDatas.cUserId=a[0];
-				LogonDatas.cUserName=a[1];
-				LogonDatas.cUserDepartment=a[2];
-				LogonDatas.cUserRight=a[3];
-				LogonDatas.cBudgetYear=a[4];
+				string[]aLogon=aPara[3].Split('~');
+				LogonDatas.cUserId=aLogon[0];
+				LogonDatas.cUserName=aLogon[1];
+				LogonDatas.cUserDepartment=aLogon[2];
+				LogonDatas.cUserRight=aLogon[3];
+				LogonDatas.cBudgetYear=aLogon[4];
 				Application.EnableVisualStyles();
 				Application.SetCompatibleTextRenderingDefault(false);
 				Form frm=CreateForm(aPara[1]);

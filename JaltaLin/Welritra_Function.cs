@@ -76,7 +76,6 @@ namespace JaltaLin
         /// </summary>
         public string WriteNo1(string cFile,string cNo)
         {
-            string rsNo = cNo;
             try
             {
                 StreamWriter myFile;
@@ -85,11 +84,10 @@ namespace JaltaLin
                 myFile.Close();
             }
             catch { }
-            return rsNo;
+            return cNo;
         }
         public int ThaiLength(string cValue)
         {
-            int nResult = 0;
             // The second character of each pair is a Thai vowel or tone mark that takes no column
             // width.
             string[] aRplText = { "อุ", "อู", "อึ", "อั", "อ๊", "อี", "อํ", "อ้", "อ็", "อ๋", "อ่", "อิ", "อื", "อ์", "อฺ" };
@@ -100,8 +98,7 @@ namespace JaltaLin
                 // as 1.
                 cLeng = cLeng.Replace(aRplText[nt].Substring(1, 1), "");
             }
-            nResult = cLeng.Length;
-            return nResult;
+            return cLeng.Length;
         }
         public ArrayList ThaiAText(string cValue, int nNum)
         {

@@ -9,11 +9,11 @@ namespace JaltaLin
         {
             nDec = ndec;
         }
-        private int nDec = 2;
         /// <summary>
         /// Digits shown after the decimal point; the default of 2 applies until SetDecimal is
         /// called.
         /// </summary>
+        private int nDec = 2;
         public Welritra_TextBoxNumber()
         {
             TextChanged += Text1_TextChanged;
@@ -82,7 +82,7 @@ namespace JaltaLin
                 if (txt.Tag.ToString() == "0")
                     return;
             }
-            string cValue = (string)txt.Text;
+            string cValue = txt.Text;
             int nSelStart = txt.SelectionStart;
             // Existing separators are removed before parsing so the text can be regrouped, e.g.
             // "1,2345" becomes 12345 and then "12,345.00" with nDec 2.

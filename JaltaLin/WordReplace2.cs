@@ -11,7 +11,7 @@ namespace JaltaLin
             object FindText = cFText;
             object ReplaceWith = cRText;
             object oTemp = System.Type.Missing;
-            ((Word._Document)oOcject).Content.Find.Execute(ref FindText, ref oTemp, ref oTemp, ref oTemp, ref oTemp,
+            oOcject.Content.Find.Execute(ref FindText, ref oTemp, ref oTemp, ref oTemp, ref oTemp,
                 ref oTemp, ref oTemp, ref oTemp, ref oTemp, ref ReplaceWith, ref oTemp, ref oTemp, ref oTemp, ref oTemp, ref oTemp );
             FindText = null;
             ReplaceWith = null;
@@ -24,7 +24,7 @@ namespace JaltaLin
             {
                 // Execute takes fifteen positional arguments. Only the search text, first, and the
                 // replacement, tenth, are given; the rest stay Missing so Word uses its defaults.
-                object[] objArray5 ={
+                object[] aArgs ={
                                                     FindText
                                                     ,System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing
                                                     ,ReplaceText
@@ -34,7 +34,7 @@ namespace JaltaLin
                 // The call goes through late binding by reflection, which avoids the by-reference
                 // parameters of the typed call. All errors are swallowed, so a failed replace
                 // leaves the document unchanged.
-                oOcject.Content.Find.GetType().InvokeMember("Execute", System.Reflection.BindingFlags.InvokeMethod, null, oOcject.Content.Find, objArray5);
+                oOcject.Content.Find.GetType().InvokeMember("Execute", System.Reflection.BindingFlags.InvokeMethod, null, oOcject.Content.Find, aArgs);
 
             }
             catch
@@ -43,7 +43,7 @@ namespace JaltaLin
         }
         public void Replace2(Word.Application WordApp, string FindText, string ReplaceText)
         {
-            object[] objArray5 ={
+            object[] aArgs ={
 									FindText
 									,false,false,false,false,false,false,1,false
 									,ReplaceText
@@ -52,7 +52,7 @@ namespace JaltaLin
 
             // Works on the application's current selection rather than the whole document body.
             // Exceptions are not caught here.
-            WordApp.Selection.Find.GetType().InvokeMember("Execute", System.Reflection.BindingFlags.InvokeMethod, null, WordApp.Selection.Find, objArray5);
+            WordApp.Selection.Find.GetType().InvokeMember("Execute", System.Reflection.BindingFlags.InvokeMethod, null, WordApp.Selection.Find, aArgs);
 
         }
     }
